@@ -88,6 +88,7 @@ public class MenuKniga : MonoBehaviour {
 			gameObject.GetComponent<Animator>().SetBool("OtkratZakon", false);
 			gameObject.GetComponent<Animator>().SetBool("OtkratPriz", true);
 			gameObject.GetComponent<Collider2D>().enabled = false;
+			prizPalecOtkrat = false;
 			StartCoroutine(zaderOtkrat("OtkratZakon"));
 		}
 	}

@@ -58,6 +58,10 @@ public class PokupMonetMenu : MonoBehaviour {
         PokupZaDengi.OnPurchaseConsumable += PokupZaDengi_OnPurchaseConsumable;
     }
 
+    void OnDestroy () {
+        PokupZaDengi.OnPurchaseConsumable -= PokupZaDengi_OnPurchaseConsumable;
+    }
+
     private void PokupZaDengi_OnPurchaseConsumable(UnityEngine.Purchasing.PurchaseEventArgs args)
     {
         Debug.Log("Товар куплен: " + args.purchasedProduct.definition.id);

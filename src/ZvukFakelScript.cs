@@ -1,0 +1,5 @@
+/// <summary>
+/// Звук зажженного факела.
+/// </summary>
+public class ZvukFakelScript : ZvukScript<ZvukFakelScript> {
+}

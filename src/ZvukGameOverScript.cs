@@ -1,0 +1,5 @@
+/// <summary>
+/// Звук конца игры.
+/// </summary>
+public class ZvukGameOverScript : ZvukScript<ZvukGameOverScript> {
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// Звук капкана.
+/// </summary>
+public class ZvukKapkan : ZvukScript<ZvukKapkan> {
+}

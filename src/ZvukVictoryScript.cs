@@ -1,0 +1,5 @@
+/// <summary>
+/// Звук победы.
+/// </summary>
+public class ZvukVictoryScript : ZvukScript<ZvukVictoryScript> {
+}
