@@ -1,6 +1,6 @@
 // Stand-in for the Android device as the game reaches it through Unity (AndroidJavaClass,
-// AndroidJavaObject). No device is here: an object records the calls made on it, an Intent keeps
-// its action, type and extras, and startActivity writes the intent to the engine's log.
+// AndroidJavaObject). No device is here: an Intent records the calls that set its action, type and
+// extras, and startActivity writes the intent to the engine's log.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -12,8 +12,6 @@ namespace UnityEngine
         readonly string value;
         string action, type;
         readonly List<string> extras = new List<string>();
-        /// <summary>Every call made on this object, as "method(arguments)".</summary>
-        public readonly List<string> Calls = new List<string>();
 
         public AndroidJavaObject(string className, params object[] args)
         {
@@ -29,7 +27,6 @@ namespace UnityEngine
 
         public void Call(string methodName, params object[] args)
         {
-            Calls.Add(methodName + "(" + string.Join(", ", args) + ")");
             if (methodName == "setAction") action = (string)args[0];
             else if (methodName == "setType") type = (string)args[0];
             else if (methodName == "putExtra") extras.Add(args[0] + "=" + args[1]);

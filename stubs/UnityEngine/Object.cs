@@ -211,7 +211,6 @@ namespace UnityEngine
         public Vector3 localPosition { get { Check(); return localPos; } set { Check(); localPos = value; } }
         public Vector3 localScale { get { Check(); return scale; } set { Check(); scale = value; } }
         public Quaternion rotation { get { Check(); return rot; } set { Check(); rot = value; } }
-        public Transform parent { get { Check(); return parentTr; } set { SetParent(value); } }
 
         /// <summary>Keeps the world position, as Unity does by default.</summary>
         public void SetParent(Transform newParent)

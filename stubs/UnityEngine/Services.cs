@@ -32,20 +32,19 @@ namespace UnityEngine
     public static class Input
     {
         internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
-        internal static bool down, up, held;
+        internal static bool down, up;
 
         public static float GetAxis(string axisName) { return axes.TryGetValue(axisName, out float v) ? v : 0f; }
         public static Vector3 mousePosition { get; internal set; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
-        public static bool GetMouseButton(int button) { return button == 0 && held; }
 
         internal static void EndFrame() { down = up = false; }
 
         internal static void Reset()
         {
             axes.Clear();
-            down = up = held = false;
+            down = up = false;
         }
     }
 
