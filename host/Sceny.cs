@@ -158,7 +158,9 @@ public static class Sceny
         for (int i = 0; i < knopki.Length; i++)
         {
             GameObject k = Obj(knopki[i], roditel: kholst);
-            k.AddComponent<RectTransform>();
+            RectTransform rt = k.AddComponent<RectTransform>();
+            // назад и пауза: якоря сцены в правом нижнем углу, RazmerKnopok их не трогает
+            if (i >= 2) rt.anchorMin = rt.anchorMax = new Vector2(1f, 0f);
             k.AddComponent<Image>();
             RazmerKnopok razmer = k.AddComponent<RazmerKnopok>();
             razmer.nomKnopki = i;
@@ -245,7 +247,7 @@ public static class Sceny
         rachag.imageRachak = Spr("Rychag");
         rachag.playerRachak = rycar;
         rachag.prizObuchRachag = glava == 1 && nomer == 1;
-        Obuchenie(knopkaDveri, 7);
+        if (rachag.prizObuchRachag) Obuchenie(knopkaDveri, 7);
 
         GameObject ogon = Obj("Ogon", 0f, -3f);
         ogon.transform.localScale = new Vector3(0.5f, 0.5f, 1f);

@@ -111,6 +111,7 @@ public class MenuKniga : MonoBehaviour {
 		gameObject.GetComponent<Animator>().SetBool(Type, true);
 		gameObject.GetComponent<Animator>().SetBool("ZakratPriz", false);
 		prizPalecOtkrat = true;
+		panelScript2.GetComponent<TouchTest>().prizZestVpered = false;
 		gameObject.GetComponent<Collider2D>().enabled = true;
 		
 		

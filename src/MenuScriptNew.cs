@@ -187,15 +187,19 @@ public class MenuScriptNew : MonoBehaviour {
 
 	void LateUpdate(){
 		//покупка глав
-		if (PokupZaDengi.CheckBuyState ("dva_glava")) {
+		if (PokupZaDengi.CheckBuyState ("dva_glava") && PlayerPrefs.GetInt ("OpenLevel2") <= 0) {
 			PlayerPrefs.SetInt ("OpenLevel2", 1);
-		} else if (PokupZaDengi.CheckBuyState ("tri_glava")) {
+		}
+		if (PokupZaDengi.CheckBuyState ("tri_glava") && PlayerPrefs.GetInt ("OpenLevel3") <= 0) {
 			PlayerPrefs.SetInt ("OpenLevel3", 1);
-		} else if (PokupZaDengi.CheckBuyState ("chetir_glava")) {
+		}
+		if (PokupZaDengi.CheckBuyState ("chetir_glava") && PlayerPrefs.GetInt ("OpenLevel4") <= 0) {
 			PlayerPrefs.SetInt ("OpenLevel4", 1);
-		} else if (PokupZaDengi.CheckBuyState ("pat_glava")) {
+		}
+		if (PokupZaDengi.CheckBuyState ("pat_glava") && PlayerPrefs.GetInt ("OpenLevel5") <= 0) {
 			PlayerPrefs.SetInt ("OpenLevel5", 1);
-		} else if (PokupZaDengi.CheckBuyState ("chest_glava")) {
+		}
+		if (PokupZaDengi.CheckBuyState ("chest_glava") && PlayerPrefs.GetInt ("OpenLevel6") <= 0) {
 			PlayerPrefs.SetInt ("OpenLevel6", 1);
 		}
 	}

@@ -211,22 +211,22 @@ public class MenuScriptNewRus : MonoBehaviour
 
 
     /// <summary>
-    /// Checks purchase state every frame and writes the unlock again, so a purchase known to
-    /// PokupZaDengi still opens its chapter without the event. Because of the else-if chain, at
-    /// most one chapter is written per frame: the first owned one in the list.
+    /// Checks purchase state every frame, so a purchase known to PokupZaDengi still opens its
+    /// chapter without the event. Each bought chapter is opened where it is still closed; one
+    /// already open keeps its progress.
     /// </summary>
     void LateUpdate()
     {
         // Действия при пресетанывании события
-        if (PokupZaDengi.CheckBuyState("dva_glava"))
+        if (PokupZaDengi.CheckBuyState("dva_glava") && PlayerPrefs.GetInt("OpenLevel2") <= 0)
             PlayerPrefs.SetInt("OpenLevel2", 1);
-        else if (PokupZaDengi.CheckBuyState("tri_glava"))
+        if (PokupZaDengi.CheckBuyState("tri_glava") && PlayerPrefs.GetInt("OpenLevel3") <= 0)
             PlayerPrefs.SetInt("OpenLevel3", 1);
-        else if (PokupZaDengi.CheckBuyState("chetir_glava"))
+        if (PokupZaDengi.CheckBuyState("chetir_glava") && PlayerPrefs.GetInt("OpenLevel4") <= 0)
             PlayerPrefs.SetInt("OpenLevel4", 1);
-        else if (PokupZaDengi.CheckBuyState("pat_glava"))
+        if (PokupZaDengi.CheckBuyState("pat_glava") && PlayerPrefs.GetInt("OpenLevel5") <= 0)
             PlayerPrefs.SetInt("OpenLevel5", 1);
-        else if (PokupZaDengi.CheckBuyState("chest_glava"))
+        if (PokupZaDengi.CheckBuyState("chest_glava") && PlayerPrefs.GetInt("OpenLevel6") <= 0)
             PlayerPrefs.SetInt("OpenLevel6", 1);
     }
 

@@ -170,8 +170,8 @@ public class NewLelel : MonoBehaviour
 				// width, that is, after the animation ends.
 				if (Mathf.Lerp(fonWidth / 4f, fonWidth, 1000f * (Time.time - countTime)) >= fonWidth)
 				{
-					// These writes run on every OnGUI call while the screen is shown. They are
-					// idempotent because each one compares against the stored value first.
+					// These writes run on every OnGUI call while the screen is shown. Each one
+					// compares against the stored value first, so none lowers what is open.
 					if (PlayerPrefs.GetInt("OpenLevel" + PlayerPrefs.GetInt("NumGlava")) <= PlayerPrefs.GetInt("NomLevel"))
 					{
 						// When the last level of the chapter is finished, the first level of the
@@ -179,7 +179,8 @@ public class NewLelel : MonoBehaviour
 						// opened.
 						if (PlayerPrefs.GetInt("MaxNumLevel") == PlayerPrefs.GetInt("NomLevel"))
 						{
-							PlayerPrefs.SetInt("OpenLevel" + (PlayerPrefs.GetInt("NumGlava") + 1), 1);
+							if (PlayerPrefs.GetInt("OpenLevel" + (PlayerPrefs.GetInt("NumGlava") + 1)) <= 0)
+								PlayerPrefs.SetInt("OpenLevel" + (PlayerPrefs.GetInt("NumGlava") + 1), 1);
 						}
 						else
 						{
@@ -284,7 +285,8 @@ public class NewLelel : MonoBehaviour
 				{
 					if (PlayerPrefs.GetInt("MaxNumLevel") == PlayerPrefs.GetInt("NomLevel"))
 					{
-						PlayerPrefs.SetInt("OpenLevel" + (PlayerPrefs.GetInt("NumGlava") + 1), 1);
+						if (PlayerPrefs.GetInt("OpenLevel" + (PlayerPrefs.GetInt("NumGlava") + 1)) <= 0)
+							PlayerPrefs.SetInt("OpenLevel" + (PlayerPrefs.GetInt("NumGlava") + 1), 1);
 					}
 					else
 					{

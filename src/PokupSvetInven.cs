@@ -21,9 +21,14 @@ public class PokupSvetInven : MonoBehaviour {
 
         if (prizUvelSvet)
         {
-            svetPlayer.GetComponentInChildren<Light>().range = 3.25f;
-            if (zaderSvet > 0) { zaderSvet -= Time.deltaTime; }
-            else { prizUvelSvet = false; zaderSvet = 30; svetPlayer.GetComponentInChildren<Light>().range = 2.5f; }
+            try
+            {
+                svetPlayer.GetComponentInChildren<Light>().range = 3.25f;
+                if (zaderSvet > 0) { zaderSvet -= Time.deltaTime; }
+                else { prizUvelSvet = false; zaderSvet = 30; svetPlayer.GetComponentInChildren<Light>().range = 2.5f; }
+            }
+            catch (MissingReferenceException)
+            { }
         }
     }
     private void svetZakyp()

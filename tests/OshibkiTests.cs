@@ -57,13 +57,45 @@ public class OshibkiTests
     }
 
     [Fact]
-    public void TheLastLevelOfAChapterOpensTheNextChapter_NextGoesToTheMenu()
+    public void TheLastLevelOfAChapterOpensTheNextChapter_NextGoesToTheMenu_AReplayLowersNothing()
     {
         Uroven(1, 20, ("OpenLevel1", 20));
         Idti(1, 0, 3f);
         K("wait 0.5");
         Assert.Equal((1, 20), (PlayerPrefs.GetInt("OpenLevel2"), PlayerPrefs.GetInt("OpenLevel1")));
         Assert.Contains("scene loaded: Menu", K("click Next"));
+
+        foreach (int yazyk in new[] { 0, 1 })
+        {
+            Uroven(1, 20, ("OpenLevel1", 20), ("OpenLevel2", 7), ("tipLanguage", yazyk));
+            Idti(1, 0, 3f);
+            K("wait 0.5");
+            Assert.Equal((7, 20), (PlayerPrefs.GetInt("OpenLevel2"), PlayerPrefs.GetInt("OpenLevel1")));
+        }
+    }
+
+    [Fact]
+    public void TheMenuOpensEveryBoughtChapterWhereClosed_AndLowersNone()
+    {
+        Nachat();
+        K("click #0");
+        K("wait 1");
+        K("tap KnigaOtkr");
+        StoreStandIn.Approve("dva_glava");
+        StoreStandIn.Approve("tri_glava");
+        K("click Green");
+        K("click Buy");
+        K("click Arsenal");
+        K("click Buy");
+        foreach (int yazyk in new[] { 0, 1 })
+        {
+            PlayerPrefs.SetInt("tipLanguage", yazyk);
+            PlayerPrefs.SetInt("OpenLevel2", 7);
+            PlayerPrefs.SetInt("OpenLevel3", 0);
+            K("wait 0.1");
+            Assert.Equal((7, 1), (PlayerPrefs.GetInt("OpenLevel2"), PlayerPrefs.GetInt("OpenLevel3")));
+        }
+        Assert.True(C<MenuScriptNewRus>("MenuScript").enabled);
     }
 
     [Fact]
@@ -83,6 +115,21 @@ public class OshibkiTests
     }
 
     [Fact]
+    public void TheBrightTorchLitAtGameOverThrowsNothing()
+    {
+        Uroven(1, 4, ("KolvoSvet", 1), ("LifePerson", 2));
+        K("tap Menu");
+        Nazhat("InventarSkin");
+        Nazhat("SvetSkin");
+        K("click Aplly");
+        K("click Back");
+        K("click Back");
+        K("click Continue");
+        Assert.Contains("\"Game Over\"", Idti(0, -1, 1.25f));
+        K("wait 2");
+    }
+
+    [Fact]
     public void StarsAndTimerTextFollowTheTime()
     {
         Uroven(1, 4);
@@ -98,11 +145,15 @@ public class OshibkiTests
     }
 
     [Fact]
-    public void AShortDragIsNoSwipe()
+    public void AShortDragIsNoSwipe_AStaleSwipeDoesNotReopenTheBookAfterMenu()
     {
         Nachat();
         K("click #0");
         K("wait 1");
+        K("tap KnigaOtkr");
+        K("swipe left");
+        K("click MENU");
+        Assert.DoesNotContain("Preface", K("wait 1"));
         K("tap KnigaOtkr");
         K("click Preface");
         EngineHost.Drag(new Vector2(1000f, 500f), new Vector2(900f, 500f));

@@ -326,6 +326,7 @@ public class UrovenTests
         Assert.Equal(new Vector2(45f, 38f), deistvie.anchoredPosition);
         Assert.Equal("KnopkaDeistviyaSleva", C<Image>("KnopkaDeistviya").overrideSprite.name);
         Assert.Equal(new Vector2(65f, 55f), C<RectTransform>("KnopkaPauzy").sizeDelta);
+        Assert.Equal(new Vector2(1f, 0f), C<RectTransform>("KnopkaPauzy").anchorMin);
         Assert.Equal(0, new[] { 0, 1, 2, 3 }.Sum(i => PlayerPrefs.GetInt("IzmenKnop" + i)));
     }
 
