@@ -37,6 +37,15 @@ static class Igra
         return ekran;
     }
 
+    /// <summary>С первой сцены в меню и открывает книгу; отдает экран со списком глав.</summary>
+    public static string Kniga(params (string, object)[] prefs)
+    {
+        Nachat(prefs);
+        K("click #0");
+        K("wait 1");
+        return K("tap KnigaOtkr");
+    }
+
     /// <summary>Уровень главы, как его открывает книга меню (глава и номер уже сохранены).</summary>
     public static string Uroven(int glava, int nomer, params (string, object)[] prefs)
     {

@@ -22,10 +22,7 @@ public class MenuTests
     [Fact]
     public void J02_BookOpensToChaptersStoryAndLevelSpreads_PlayLoadsTheStage()
     {
-        Nachat(("BestScore11", 812), ("BestTimeStr11", "00:41:07"), ("BestZvezd11", 3));
-        K("click #0");
-        K("wait 1");
-        Assert.Contains("\"VI Finale\"", K("tap KnigaOtkr"));
+        Assert.Contains("\"VI Finale\"", Kniga(("BestScore11", 812), ("BestTimeStr11", "00:41:07"), ("BestZvezd11", 3)));
         Assert.Contains("he Small Brave", K("click Preface"));
         string razvorot = K("swipe left");
         Assert.Contains("\"Level 1-1\"", razvorot);
@@ -44,10 +41,7 @@ public class MenuTests
     [Fact]
     public void J02_MenuButtonClosesTheBook()
     {
-        Nachat();
-        K("click #0");
-        K("wait 1");
-        K("tap KnigaOtkr");
+        Kniga();
         string ekran = K("click MENU");
         Assert.DoesNotContain("Preface", ekran);
         Assert.False(C<Renderer>("Kniga").enabled);
@@ -58,10 +52,7 @@ public class MenuTests
     [Fact]
     public void J03_LockedChapterAsksTheStore_UnpaidStaysLocked_ApprovedOpens()
     {
-        Nachat();
-        K("click #0");
-        K("wait 1");
-        K("tap KnigaOtkr");
+        Kniga();
         string okno = K("click Green");
         Assert.Contains("\"Chapter closed\"", okno);
         Assert.Contains("\"Open chapter for 0.99$\"", okno);

@@ -77,10 +77,7 @@ public class OshibkiTests
     [Fact]
     public void TheMenuOpensEveryBoughtChapterWhereClosed_AndLowersNone()
     {
-        Nachat();
-        K("click #0");
-        K("wait 1");
-        K("tap KnigaOtkr");
+        Kniga();
         StoreStandIn.Approve("dva_glava");
         StoreStandIn.Approve("tri_glava");
         K("click Green");
@@ -147,10 +144,7 @@ public class OshibkiTests
     [Fact]
     public void AShortDragIsNoSwipe_AStaleSwipeDoesNotReopenTheBookAfterMenu()
     {
-        Nachat();
-        K("click #0");
-        K("wait 1");
-        K("tap KnigaOtkr");
+        Kniga();
         K("swipe left");
         K("click MENU");
         Assert.DoesNotContain("Preface", K("wait 1"));
