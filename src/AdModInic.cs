@@ -28,9 +28,10 @@ public class AdModInic : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Builds and loads a fresh ad, replacing the old one, so another ad is ready to show again.
+	/// Destroys the old ad and builds and loads a fresh one, so another ad is ready to show again.
 	/// </summary>
 	public void start2(){
+		if (ad != null) ad.Destroy ();
 		ad = new InterstitialAd (bannerMezStraniza);
 		request = new AdRequest.Builder ().Build ();
 		ad.LoadAd (request);

@@ -361,7 +361,7 @@ public class GameMenu : MonoBehaviour {
 
 
 
-			Cursor.visible = true;
+			Cursor.visible = ispuse;
 
 			// The music button's skin reflects the saved state, so the icon flips on the frame
 			// after a click.

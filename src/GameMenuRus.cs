@@ -329,7 +329,7 @@ public class GameMenuRus : MonoBehaviour {
 
 
 			
-			Cursor.visible = true;
+			Cursor.visible = ispuse;
 			
 			if(PlayerPrefs.GetInt("MuzukaMenu")==1){
 				GUI.skin = skin2;

@@ -26,6 +26,7 @@ public class MonetSocSet : MonoBehaviour
         string destination = Path.Combine(Application.persistentDataPath, System.DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".png");
         WWW www = new WWW("http://images.knightgame.example/share.png");
         yield return www;
+        if (!string.IsNullOrEmpty(www.error)) yield break;
         byte[] dataToSave = www.texture.EncodeToPNG();
 
         File.WriteAllBytes(destination, dataToSave);
@@ -40,7 +41,7 @@ public class MonetSocSet : MonoBehaviour
             intentObject.Call<AndroidJavaObject>("setType", "text/plain");
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), shareText + gameLink);
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "SUBJECT");
-            intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+            intentObject.Call<AndroidJavaObject>("setType", "image/png");
             AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
             currentActivity.Call("startActivity", intentObject);

@@ -108,10 +108,12 @@ public class NewLelel : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Runs on any 2D trigger contact and has no guard, so a second contact adds coins again.
+	/// Runs on the first 2D trigger contact only; a later contact changes nothing, so coins are
+	/// added once.
 	/// </summary>
 	private void OnTriggerEnter2D()
 	{
+		if (prizKonLevel) return;
 		prizKonLevel = true;
 		menuScrip.GetComponent<GameMenuOptionLan>().enabled = false;
 		menuScrip.GetComponent<GameMenu>().enabled = false;

@@ -72,9 +72,10 @@ public class PokazFinal : MonoBehaviour
     GameScript = GameObject.Find("Scripts");
 	}
 	/// <summary>
-	/// Coins are added here, once per trigger entry; entering the trigger again would pay again.
+	/// Coins are added here, on the first trigger entry only; entering the trigger again pays nothing.
 	/// </summary>
 	void OnTriggerEnter2D () {
+        if (prizKonLevel) return;
         prizKonLevel = true;
 		menuScrip.GetComponent<GameMenu>().enabled = false;
 		menuScrip.GetComponent<GameMenuRus>().enabled = false;

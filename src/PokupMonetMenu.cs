@@ -301,7 +301,7 @@ public class PokupMonetMenu : MonoBehaviour {
                     }
                 }
 
-                skin3.button.fontSize = Screen.height / 15;
+                skin3Rus.button.fontSize = Screen.height / 15;
 
                 GUI.skin = skin3Rus;
                 {

@@ -33,6 +33,8 @@ namespace GoogleMobileAds.Api
             loaded = false;
             EngineHost.Log("ad: interstitial " + adUnitId + " shown");
         }
+
+        public void Destroy() { loaded = false; }
     }
 }
 

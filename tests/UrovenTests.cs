@@ -129,6 +129,13 @@ public class UrovenTests
         K("click +15000");
         Assert.Equal(15300, PlayerPrefs.GetInt("KolvoMonet"));
         Assert.Contains("\"Continue\"", K("click Back"));
+
+        PlayerPrefs.SetString("SocData", "");
+        WWW.failWith = "404 Not Found";
+        K("click ADD MONEY");
+        string neSkachalos = K("click #0");
+        Assert.DoesNotContain("saved file: ", neSkachalos);
+        Assert.DoesNotContain("device: startActivity", neSkachalos);
     }
 
     [Fact]
@@ -217,6 +224,17 @@ public class UrovenTests
         return Idti(1, 0, 3f) + K("wait 0.5");
     }
 
+    /// <summary>Рыцарь уходит с финиша и входит снова (время почти стоит, шаг физики - раз в 10 с); второй вход не платит.</summary>
+    static void VtoroyVkhod()
+    {
+        int monety = PlayerPrefs.GetInt("KolvoMonet");
+        Rycar.transform.position = new Vector3(0f, 0f, 0f);
+        K("wait 11");
+        Rycar.transform.position = new Vector3(6f, 0f, 0f);
+        K("wait 11");
+        Assert.Equal(monety, PlayerPrefs.GetInt("KolvoMonet"));
+    }
+
     [Fact]
     public void J13_FinishScoresPaysKeepsBestsOpensTheNextLevel_NextLoadsIt()
     {
@@ -230,6 +248,7 @@ public class UrovenTests
         Assert.Equal(10 + (int)Mathf.Round(schet / 100f), PlayerPrefs.GetInt("KolvoMonet"));
         Assert.Equal((5, schet, 3), (PlayerPrefs.GetInt("OpenLevel1"), PlayerPrefs.GetInt("BestScore14"), PlayerPrefs.GetInt("BestZvezd14")));
         Assert.Equal(C<TimerScript>("Taimer").timerVyvod.Substring(0, 5), PlayerPrefs.GetString("BestTimeStr14").Substring(0, 5));
+        VtoroyVkhod();
         Assert.Contains("scene loaded: Stage15", K("click Next"));
         Assert.Equal(5, PlayerPrefs.GetInt("NomLevel"));
     }
@@ -244,6 +263,7 @@ public class UrovenTests
         Assert.Contains("[Drakon]", itog);
         Assert.Equal(11, PlayerPrefs.GetInt("OpenLevel6"));
         Assert.True(PlayerPrefs.GetInt("BestScore610") > 0);
+        VtoroyVkhod();
         Assert.Contains("scene loaded: Titles", K("click Next"));
     }
 

@@ -168,13 +168,18 @@ namespace UnityEngine
     /// <summary>Nothing goes to the network here: the download is at once done, with a blank texture.</summary>
     public class WWW : YieldInstruction
     {
+        /// <summary>For tests only: the fetches fail with this error, as offline or on a server error.</summary>
+        public static string failWith;
+
         public WWW(string url)
         {
             texture = new Texture2D(512, 512) { name = "blank placeholder for " + url };
-            EngineHost.Log("WWW: " + url + " not fetched (no network here), blank placeholder texture");
+            error = failWith;
+            EngineHost.Log("WWW: " + url + " not fetched (no network here), blank placeholder texture" + (error == null ? "" : ", error: " + error));
         }
 
         public Texture2D texture { get; }
+        public string error { get; }
         public bool isDone { get { return true; } }
     }
 }
