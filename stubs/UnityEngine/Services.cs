@@ -165,7 +165,7 @@ namespace UnityEngine
         public float progress { get; internal set; }
     }
 
-    /// <summary>Nothing goes to the network here: the download is at once done, with a blank texture.</summary>
+    /// <summary>Nothing goes to the network here: the download is at once done, with a blank texture (and a test's error, if set).</summary>
     public class WWW : YieldInstruction
     {
         /// <summary>For tests only: the fetches fail with this error, as offline or on a server error.</summary>
