@@ -273,7 +273,7 @@ public class GameMenu : MonoBehaviour {
 		// Both menu components must agree on guipuse before the menu draws.
 		if(guipuse == true&&this.gameObject.GetComponent<GameMenuRus>().guipuse == true)
 		{
-			GUISkin skin1 = (GUISkin)Resources.Load("MenuSkin") as GUISkin;
+			GUISkin skin1 = Resources.Load("MenuSkin") as GUISkin;
 			skin1.label.fontSize  = Screen.height/10;
 			GUI.skin = skin1;
 			
@@ -283,7 +283,7 @@ public class GameMenu : MonoBehaviour {
 			GUI.Label (new Rect(Screen.width / 2-2*buttonWidth/2, Screen.height/10-buttonHeight/2, buttonWidth*2, buttonHeight),nomerLevela);
 
 
-			GUISkin skin = (GUISkin)Resources.Load("GameMenuSkin") as GUISkin;
+			GUISkin skin = Resources.Load("GameMenuSkin") as GUISkin;
 			skin.button.fontSize  = Screen.height/15;
 			GUI.skin = skin;
 
@@ -428,13 +428,13 @@ public class GameMenu : MonoBehaviour {
 	{
 		if (prizOption == true)
 		{
-			GUISkin skin1 = (GUISkin)Resources.Load("MenuSkin") as GUISkin;
+			GUISkin skin1 = Resources.Load("MenuSkin") as GUISkin;
 			skin1.label.fontSize  = Screen.height/7;
 			skin1.label.normal.textColor = Color.red;
 			GUI.skin = skin1;
 			GUI.Label (new Rect(Screen.width / 2-2*buttonOptWidth/2, Screen.height/12-buttonOptHeight/2, buttonOptWidth*2, buttonOptHeight*1.3f),"Options");
 			
-			GUISkin skin2 = (GUISkin)Resources.Load("GameMenuSkin") as GUISkin;
+			GUISkin skin2 = Resources.Load("GameMenuSkin") as GUISkin;
 			skin2.button.fontSize  = Screen.height/15;
 			skin2.button.alignment = TextAnchor.MiddleLeft;
 			GUI.skin = skin2;

@@ -121,10 +121,10 @@ public class GameMenuRus : MonoBehaviour {
 			PlayerPrefs.SetInt("ZvukMenu", 1);
 		}
 
-		skin2 = (GUISkin)Resources.Load("MuzikaEst") as GUISkin;
-		skin3 = (GUISkin)Resources.Load("MuzikaNet") as GUISkin;
-		skin4 = (GUISkin)Resources.Load("ZvukEst") as GUISkin;
-		skin5 = (GUISkin)Resources.Load("ZvukNet") as GUISkin;
+		skin2 = Resources.Load("MuzikaEst") as GUISkin;
+		skin3 = Resources.Load("MuzikaNet") as GUISkin;
+		skin4 = Resources.Load("ZvukEst") as GUISkin;
+		skin5 = Resources.Load("ZvukNet") as GUISkin;
 		GameScript = GameObject.Find ("Scripts");
 		
 		
@@ -245,7 +245,7 @@ public class GameMenuRus : MonoBehaviour {
 			
 			
 			
-			GUISkin skin = (GUISkin)Resources.Load("MenuSkinRus") as GUISkin;
+			GUISkin skin = Resources.Load("MenuSkinRus") as GUISkin;
 			skin.label.fontSize = Screen.height/10;
 			GUI.skin =skin;
 			// The colour is written into the shared skin asset loaded from Resources, so it
@@ -255,7 +255,7 @@ public class GameMenuRus : MonoBehaviour {
 			
 			
 			
-			skin = (GUISkin)Resources.Load("GameMenuSkinRus") as GUISkin;
+			skin = Resources.Load("GameMenuSkinRus") as GUISkin;
 			skin.button.fontSize = Screen.height/17;
 			GUI.skin =skin;
 			
@@ -382,14 +382,14 @@ public class GameMenuRus : MonoBehaviour {
 	void OptionGo (){
 		if(prizOption){
 			
-			GUISkin skin = (GUISkin)Resources.Load("MenuSkinRus") as GUISkin;
+			GUISkin skin = Resources.Load("MenuSkinRus") as GUISkin;
 			skin.label.fontSize = Screen.height/9;
 			skin.label.normal.textColor = Color.red;
 			GUI.skin =skin;
 			GUI.Label(new Rect(Screen.width/2-(buttonOptWidth*2)/2, 1.3f*Screen.height/12-(buttonOptHeight)/2, buttonOptWidth*2, buttonOptHeight*1.3f ), "Настройки");
 			
 			
-			skin = (GUISkin)Resources.Load("GameMenuSkinRus") as GUISkin;
+			skin = Resources.Load("GameMenuSkinRus") as GUISkin;
 			skin.button.fontSize = Screen.height/18;
 			skin.button.alignment = TextAnchor.MiddleLeft;
 			GUI.skin =skin;

@@ -278,7 +278,7 @@ public class InventarIkon : MonoBehaviour {
 				GUI.Label (new Rect (Screen.width / 2 - 1 * knopWidth / 2f, 3.5f * Screen.height / 5.5f - knopHeight / 2f, knopWidth, knopHeight), cenaBonus);		
 				// Aspect ratio check. Below 1.7, for example 4:3 ≈ 1.33 or 16:10 = 1.6, the coin
 				// count moves further right; 16:9 ≈ 1.78 takes the other position.
-				if ((float)Screen.width / (float)Screen.height < 1.7f) {
+				if (Screen.width / (float)Screen.height < 1.7f) {
 					GUI.Label (new Rect (2.96f * Screen.width / 4f - 1 * knopWidth / 2f, 3.5f * Screen.height / 5.5f - knopHeight / 2f, knopWidth, knopHeight), "x " + invenPlayer.gameObject.GetComponent<LutScript> ().kolMonet.ToString ());
 				} else {
 					GUI.Label (new Rect (2.85f * Screen.width / 4f - 1 * knopWidth / 2f, 3.5f * Screen.height / 5.5f - knopHeight / 2f, knopWidth, knopHeight), "x " + invenPlayer.gameObject.GetComponent<LutScript> ().kolMonet.ToString ());
@@ -461,7 +461,7 @@ public class InventarIkon : MonoBehaviour {
 				skin4Rus.label.normal.textColor = Color.black;
 				GUI.skin = skin4Rus;
 				GUI.Label (new Rect (Screen.width / 2 - 1 * knopWidth / 2f, 3.5f * Screen.height / 5.5f - knopHeight / 2f, knopWidth, knopHeight), cenaBonus);		
-				if ((float)Screen.width / (float)Screen.height < 1.7f) {
+				if (Screen.width / (float)Screen.height < 1.7f) {
 					GUI.Label (new Rect (2.96f * Screen.width / 4f - 1 * knopWidth / 2f, 3.5f * Screen.height / 5.5f - knopHeight / 2f, knopWidth, knopHeight), "x " + invenPlayer.gameObject.GetComponent<LutScript> ().kolMonet.ToString ());
 				} else {
 					GUI.Label (new Rect (2.85f * Screen.width / 4f - 1 * knopWidth / 2f, 3.5f * Screen.height / 5.5f - knopHeight / 2f, knopWidth, knopHeight), "x " + invenPlayer.gameObject.GetComponent<LutScript> ().kolMonet.ToString ());

@@ -20,7 +20,7 @@ public class MenuScript : MonoBehaviour {
 	private float loadHeight = Screen.height/30;
 	// Use this for initialization
 	void Start () {
-		skin = (GUISkin)Resources.Load("GUISkin") as GUISkin;
+		skin = Resources.Load("GUISkin") as GUISkin;
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	

@@ -14,35 +14,36 @@ public class NewLelel : MonoBehaviour
 	/// change does not resize the screen. Example: at 1080 px height the background is 1566 x about
 	/// 939.
 	/// </summary>
-	private float fonWidth = (float)Screen.height * 1.45f;
+	private float fonWidth = Screen.height * 1.45f;
 
-	private float fonHeight = (float)Screen.height / 1.15f;
+	private float fonHeight = Screen.height / 1.15f;
 
-	private float textWidth = (float)Screen.height * 1.2f;
+	private float textWidth = Screen.height * 1.2f;
 
 	/// <summary>
-	/// Integer division happens before the cast, so at 1080 px this gives 270, not 270.0 exactly
-	/// from a float divide; for heights not divisible by the divisor the fraction is dropped.
+	/// Integer division happens before the value becomes a float, so at 1080 px this gives 270,
+	/// not 270.0 exactly from a float divide; for heights not divisible by the divisor the
+	/// fraction is dropped.
 	/// </summary>
-	private float textHeight = (float)(Screen.height / 4);
+	private float textHeight = Screen.height / 4;
 
-	private float buttonWidth = (float)(Screen.height / 5);
+	private float buttonWidth = Screen.height / 5;
 
-	private float buttonHeight = (float)(Screen.height / 5);
+	private float buttonHeight = Screen.height / 5;
 
-	private float buttonWidth2 = (float)Screen.height / 3.8f;
+	private float buttonWidth2 = Screen.height / 3.8f;
 
-	private float buttonHeight2 = (float)Screen.height / 7.6f;
+	private float buttonHeight2 = Screen.height / 7.6f;
 
-	private float zvezWidth = (float)(Screen.height / 2);
+	private float zvezWidth = Screen.height / 2;
 
-	private float zvezHeight = (float)(Screen.height / 7);
+	private float zvezHeight = Screen.height / 7;
 
-	private float monetWidth = (float)(Screen.height / 7);
+	private float monetWidth = Screen.height / 7;
 
-	private float monetHeight = (float)(Screen.height / 7);
+	private float monetHeight = Screen.height / 7;
 
-	private float shareWidth = (float)(Screen.height / 8);
+	private float shareWidth = Screen.height / 8;
 
 	public string nameLavel;
 
@@ -100,10 +101,10 @@ public class NewLelel : MonoBehaviour
 
 	private void Start()
 	{
-		skin = (Resources.Load("NewLevelSkin") as GUISkin);
-		skin2 = (Resources.Load("ShareSkin") as GUISkin);
-		skin4 = (Resources.Load("GUISkin") as GUISkin);
-		skin4Rus = (Resources.Load("GUISkinRus") as GUISkin);
+		skin = Resources.Load("NewLevelSkin") as GUISkin;
+		skin2 = Resources.Load("ShareSkin") as GUISkin;
+		skin4 = Resources.Load("GUISkin") as GUISkin;
+		skin4Rus = Resources.Load("GUISkinRus") as GUISkin;
 		GameScript = GameObject.Find("Scripts");
 	}
 
@@ -126,7 +127,7 @@ public class NewLelel : MonoBehaviour
 		// 2 lives and 3 stars give 480 + 50 + 300 = 830. A run over 600 s lowers the score below
 		// the life and star part.
 		scoreRas = 600f - Mathf.Round(timeLevel.gameObject.GetComponent<TimerScript>().timer);
-		scoreRas += (float)(lifeLevel.gameObject.GetComponent<LifeS4et>().lifeVyvod * 25);
+		scoreRas += lifeLevel.gameObject.GetComponent<LifeS4et>().lifeVyvod * 25;
 		scoreRas += zvezda.gameObject.GetComponent<ZvezdaScript>().kolZvezd * 100f;
 		prizTime = true;
 		// Coins are score / 100 times koafMonet, rounded. Example: 830 with factor 1 gives 8. The
@@ -164,7 +165,7 @@ public class NewLelel : MonoBehaviour
 				gUISkin.label.fontSize = Mathf.RoundToInt(Mathf.Lerp(0f, Screen.height / 10, 1000f * (Time.time - countTime)));
 				gUISkin.label.normal.textColor = new Color(0.2109375f, 0.06640625f, 0.06640625f);
 				GUI.skin = gUISkin;
-				GUI.Label(new Rect(Screen.width / 2 - Mathf.Lerp(textWidth / 4f, textWidth, 1000f * (Time.time - countTime)) / 2f, Mathf.Lerp(Screen.height / 2, (float)Screen.height / 3.5f, 1000f * (Time.time - countTime)) - Mathf.Lerp(textHeight / 4f, textHeight, 1000f * (Time.time - countTime)) / 2f, Mathf.Lerp(textWidth / 4f, textWidth, 1000f * (Time.time - countTime)), Mathf.Lerp(textHeight / 4f, textHeight, 1000f * (Time.time - countTime))), nameLevelSei + " Complete!");
+				GUI.Label(new Rect(Screen.width / 2 - Mathf.Lerp(textWidth / 4f, textWidth, 1000f * (Time.time - countTime)) / 2f, Mathf.Lerp(Screen.height / 2, Screen.height / 3.5f, 1000f * (Time.time - countTime)) - Mathf.Lerp(textHeight / 4f, textHeight, 1000f * (Time.time - countTime)) / 2f, Mathf.Lerp(textWidth / 4f, textWidth, 1000f * (Time.time - countTime)), Mathf.Lerp(textHeight / 4f, textHeight, 1000f * (Time.time - countTime))), nameLevelSei + " Complete!");
 				gUISkin.label.fontSize = Screen.height / 15;
 				gUISkin.label.normal.textColor = Color.black;
 				GUI.skin = gUISkin;
@@ -205,19 +206,19 @@ public class NewLelel : MonoBehaviour
 					{
 						PlayerPrefs.SetInt("BestZvezd" + PlayerPrefs.GetInt("NumGlava") + PlayerPrefs.GetInt("NomLevel"), (int)zvezda.gameObject.GetComponent<ZvezdaScript>().kolZvezd);
 					}
-					GUI.Label(new Rect(Screen.width / 2 - textWidth / 2f, 1.5f * (float)Screen.height / 3.5f - textHeight / 2f, textWidth, textHeight), "Time: " + timeLevel.gameObject.GetComponent<TimerScript>().timerVyvod);
-					GUI.Label(new Rect(Screen.width / 2 - textWidth / 2f, 1.8f * (float)Screen.height / 3.5f - textHeight / 2f, textWidth, textHeight), "Score: " + scoreRas);
+					GUI.Label(new Rect(Screen.width / 2 - textWidth / 2f, 1.5f * Screen.height / 3.5f - textHeight / 2f, textWidth, textHeight), "Time: " + timeLevel.gameObject.GetComponent<TimerScript>().timerVyvod);
+					GUI.Label(new Rect(Screen.width / 2 - textWidth / 2f, 1.8f * Screen.height / 3.5f - textHeight / 2f, textWidth, textHeight), "Score: " + scoreRas);
 					skin4.button.fontSize = Screen.height / 15;
 					GUI.skin = skin4;
-					if (GUI.Button(new Rect(0.95f * (float)Screen.width / 3f - buttonWidth2 / 2f, (float)Screen.height / 1.35f - buttonHeight2 / 2f, buttonWidth2, buttonHeight2), "Menu"))
+					if (GUI.Button(new Rect(0.95f * Screen.width / 3f - buttonWidth2 / 2f, Screen.height / 1.35f - buttonHeight2 / 2f, buttonWidth2, buttonHeight2), "Menu"))
 					{
 						ZagruzLevReklav("Menu", false);
 					}
-					if (GUI.Button(new Rect(1.5f * (float)Screen.width / 3f - buttonWidth2 / 2f, (float)Screen.height / 1.35f - buttonHeight2 / 2f, buttonWidth2, buttonHeight2), "Repeat"))
+					if (GUI.Button(new Rect(1.5f * Screen.width / 3f - buttonWidth2 / 2f, Screen.height / 1.35f - buttonHeight2 / 2f, buttonWidth2, buttonHeight2), "Repeat"))
 					{
 						ZagruzLevReklav(repeatLevel, false);
 					}
-					if (GUI.Button(new Rect(2.05f * (float)Screen.width / 3f - buttonWidth2 / 2f, (float)Screen.height / 1.35f - buttonHeight2 / 2f, buttonWidth2, buttonHeight2), "Next"))
+					if (GUI.Button(new Rect(2.05f * Screen.width / 3f - buttonWidth2 / 2f, Screen.height / 1.35f - buttonHeight2 / 2f, buttonWidth2, buttonHeight2), "Next"))
 					{
 						ZagruzLevReklav(nameLavel, true);
 					}
@@ -225,7 +226,7 @@ public class NewLelel : MonoBehaviour
 					float num = 0f;
 					// Wider screens (aspect ratio over 1.6) use a larger divisor, which moves the
 					// share button less far left of centre.
-					if ((float)Screen.width / (float)Screen.height > 1.6f)
+					if (Screen.width / (float)Screen.height > 1.6f)
 					{
 						num = 3.1f;
 					}
@@ -233,28 +234,28 @@ public class NewLelel : MonoBehaviour
 					{
 						num = 2.8f;
 					}
-					if (GUI.Button(new Rect((float)(-1) * (float)Screen.width / num + (float)Screen.width / 2f - shareWidth / 2f, (float)Screen.height / 1.5f - shareWidth / 2f, shareWidth, shareWidth), string.Empty))
+					if (GUI.Button(new Rect(-Screen.width / num + Screen.width / 2f - shareWidth / 2f, Screen.height / 1.5f - shareWidth / 2f, shareWidth, shareWidth), string.Empty))
 					{
 						base.gameObject.GetComponent<RepostLevel>().ShareMe();
 					}
 					// Any star count other than 3 or 2, including 0, shows the one-star texture.
 					if (zvezda.gameObject.GetComponent<ZvezdaScript>().kolZvezd == 3f)
 					{
-						GUI.DrawTexture(new Rect(Screen.width / 2 - zvezWidth / 2f, (float)Screen.height / 1.8f - zvezHeight / 2f, zvezWidth, zvezHeight), zvezdTri);
+						GUI.DrawTexture(new Rect(Screen.width / 2 - zvezWidth / 2f, Screen.height / 1.8f - zvezHeight / 2f, zvezWidth, zvezHeight), zvezdTri);
 					}
 					else if (zvezda.gameObject.GetComponent<ZvezdaScript>().kolZvezd == 2f)
 					{
-						GUI.DrawTexture(new Rect(Screen.width / 2 - zvezWidth / 2f, (float)Screen.height / 1.8f - zvezHeight / 2f, zvezWidth, zvezHeight), zvezdDve);
+						GUI.DrawTexture(new Rect(Screen.width / 2 - zvezWidth / 2f, Screen.height / 1.8f - zvezHeight / 2f, zvezWidth, zvezHeight), zvezdDve);
 					}
 					else
 					{
-						GUI.DrawTexture(new Rect(Screen.width / 2 - zvezWidth / 2f, (float)Screen.height / 1.8f - zvezHeight / 2f, zvezWidth, zvezHeight), zvezdOdin);
+						GUI.DrawTexture(new Rect(Screen.width / 2 - zvezWidth / 2f, Screen.height / 1.8f - zvezHeight / 2f, zvezWidth, zvezHeight), zvezdOdin);
 					}
 					// The coin icon uses zvezHeight as its height, not monetHeight.
-					GUI.DrawTexture(new Rect((float)Screen.width / 1.3f - monetWidth / 2f, (float)Screen.height / 1.78f - monetHeight / 2f, monetWidth, zvezHeight), monety);
+					GUI.DrawTexture(new Rect(Screen.width / 1.3f - monetWidth / 2f, Screen.height / 1.78f - monetHeight / 2f, monetWidth, zvezHeight), monety);
 					GUI.skin = gUISkin;
 					gUISkin.label.fontSize = Screen.height / 17;
-					GUI.Label(new Rect((float)Screen.width / 1.43f - monetWidth / 2f, (float)Screen.height / 1.7f - monetHeight / 2f, monetWidth, zvezHeight), "+" + Mathf.Round(scoreRas / 100f * koafMonet));
+					GUI.Label(new Rect(Screen.width / 1.43f - monetWidth / 2f, Screen.height / 1.7f - monetHeight / 2f, monetWidth, zvezHeight), "+" + Mathf.Round(scoreRas / 100f * koafMonet));
 				}
 			}
 		}
@@ -277,7 +278,7 @@ public class NewLelel : MonoBehaviour
 			gUISkin2.label.fontSize = Mathf.RoundToInt(Mathf.Lerp(0f, Screen.height / 10, 1000f * (Time.time - countTime)));
 			gUISkin2.label.normal.textColor = new Color(0.2109375f, 0.06640625f, 0.06640625f);
 			GUI.skin = gUISkin2;
-			GUI.Label(new Rect(Screen.width / 2 - Mathf.Lerp(textWidth / 4f, textWidth, 1000f * (Time.time - countTime)) / 2f, Mathf.Lerp(Screen.height / 2, (float)Screen.height / 3.5f, 1000f * (Time.time - countTime)) - Mathf.Lerp(textHeight / 4f, textHeight, 1000f * (Time.time - countTime)) / 2f, Mathf.Lerp(textWidth / 4f, textWidth, 1000f * (Time.time - countTime)), Mathf.Lerp(textHeight / 4f, textHeight, 1000f * (Time.time - countTime))), nameLevelRus + " Пройден!");
+			GUI.Label(new Rect(Screen.width / 2 - Mathf.Lerp(textWidth / 4f, textWidth, 1000f * (Time.time - countTime)) / 2f, Mathf.Lerp(Screen.height / 2, Screen.height / 3.5f, 1000f * (Time.time - countTime)) - Mathf.Lerp(textHeight / 4f, textHeight, 1000f * (Time.time - countTime)) / 2f, Mathf.Lerp(textWidth / 4f, textWidth, 1000f * (Time.time - countTime)), Mathf.Lerp(textHeight / 4f, textHeight, 1000f * (Time.time - countTime))), nameLevelRus + " Пройден!");
 			gUISkin2.label.fontSize = Screen.height / 15;
 			gUISkin2.label.normal.textColor = Color.black;
 			GUI.skin = gUISkin2;
@@ -308,25 +309,25 @@ public class NewLelel : MonoBehaviour
 				{
 					PlayerPrefs.SetInt("BestZvezd" + PlayerPrefs.GetInt("NumGlava") + PlayerPrefs.GetInt("NomLevel"), (int)zvezda.gameObject.GetComponent<ZvezdaScript>().kolZvezd);
 				}
-				GUI.Label(new Rect(Screen.width / 2 - textWidth / 2f, 1.5f * (float)Screen.height / 3.5f - textHeight / 2f, textWidth, textHeight), "Время: " + timeLevel.gameObject.GetComponent<TimerScript>().timerVyvod);
-				GUI.Label(new Rect(Screen.width / 2 - textWidth / 2f, 1.8f * (float)Screen.height / 3.5f - textHeight / 2f, textWidth, textHeight), "Счет: " + scoreRas);
+				GUI.Label(new Rect(Screen.width / 2 - textWidth / 2f, 1.5f * Screen.height / 3.5f - textHeight / 2f, textWidth, textHeight), "Время: " + timeLevel.gameObject.GetComponent<TimerScript>().timerVyvod);
+				GUI.Label(new Rect(Screen.width / 2 - textWidth / 2f, 1.8f * Screen.height / 3.5f - textHeight / 2f, textWidth, textHeight), "Счет: " + scoreRas);
 				skin4Rus.button.fontSize = Screen.height / 18;
 				GUI.skin = skin4Rus;
-				if (GUI.Button(new Rect(0.95f * (float)Screen.width / 3f - buttonWidth2 / 2f, (float)Screen.height / 1.35f - buttonHeight2 / 2f, buttonWidth2, buttonHeight2), "Меню"))
+				if (GUI.Button(new Rect(0.95f * Screen.width / 3f - buttonWidth2 / 2f, Screen.height / 1.35f - buttonHeight2 / 2f, buttonWidth2, buttonHeight2), "Меню"))
 				{
 					ZagruzLevReklav("Menu", false);
 				}
-				if (GUI.Button(new Rect(1.5f * (float)Screen.width / 3f - buttonWidth2 / 2f, (float)Screen.height / 1.35f - buttonHeight2 / 2f, buttonWidth2, buttonHeight2), "Повтор"))
+				if (GUI.Button(new Rect(1.5f * Screen.width / 3f - buttonWidth2 / 2f, Screen.height / 1.35f - buttonHeight2 / 2f, buttonWidth2, buttonHeight2), "Повтор"))
 				{
 					ZagruzLevReklav(repeatLevel, false);
 				}
-				if (GUI.Button(new Rect(2.05f * (float)Screen.width / 3f - buttonWidth2 / 2f, (float)Screen.height / 1.35f - buttonHeight2 / 2f, buttonWidth2, buttonHeight2), "Далее"))
+				if (GUI.Button(new Rect(2.05f * Screen.width / 3f - buttonWidth2 / 2f, Screen.height / 1.35f - buttonHeight2 / 2f, buttonWidth2, buttonHeight2), "Далее"))
 				{
 					ZagruzLevReklav(nameLavel, true);
 				}
 				GUI.skin = skin2;
 				float num2 = 0f;
-				if ((float)Screen.width / (float)Screen.height > 1.6f)
+				if (Screen.width / (float)Screen.height > 1.6f)
 				{
 					num2 = 3.1f;
 				}
@@ -334,26 +335,26 @@ public class NewLelel : MonoBehaviour
 				{
 					num2 = 2.8f;
 				}
-				if (GUI.Button(new Rect((float)(-1) * (float)Screen.width / num2 + (float)Screen.width / 2f - shareWidth / 2f, (float)Screen.height / 1.5f - shareWidth / 2f, shareWidth, shareWidth), string.Empty))
+				if (GUI.Button(new Rect(-Screen.width / num2 + Screen.width / 2f - shareWidth / 2f, Screen.height / 1.5f - shareWidth / 2f, shareWidth, shareWidth), string.Empty))
 				{
 					base.gameObject.GetComponent<RepostLevel>().ShareMe();
 				}
 				if (zvezda.gameObject.GetComponent<ZvezdaScript>().kolZvezd == 3f)
 				{
-					GUI.DrawTexture(new Rect(Screen.width / 2 - zvezWidth / 2f, (float)Screen.height / 1.8f - zvezHeight / 2f, zvezWidth, zvezHeight), zvezdTri);
+					GUI.DrawTexture(new Rect(Screen.width / 2 - zvezWidth / 2f, Screen.height / 1.8f - zvezHeight / 2f, zvezWidth, zvezHeight), zvezdTri);
 				}
 				else if (zvezda.gameObject.GetComponent<ZvezdaScript>().kolZvezd == 2f)
 				{
-					GUI.DrawTexture(new Rect(Screen.width / 2 - zvezWidth / 2f, (float)Screen.height / 1.8f - zvezHeight / 2f, zvezWidth, zvezHeight), zvezdDve);
+					GUI.DrawTexture(new Rect(Screen.width / 2 - zvezWidth / 2f, Screen.height / 1.8f - zvezHeight / 2f, zvezWidth, zvezHeight), zvezdDve);
 				}
 				else
 				{
-					GUI.DrawTexture(new Rect(Screen.width / 2 - zvezWidth / 2f, (float)Screen.height / 1.8f - zvezHeight / 2f, zvezWidth, zvezHeight), zvezdOdin);
+					GUI.DrawTexture(new Rect(Screen.width / 2 - zvezWidth / 2f, Screen.height / 1.8f - zvezHeight / 2f, zvezWidth, zvezHeight), zvezdOdin);
 				}
-				GUI.DrawTexture(new Rect((float)Screen.width / 1.3f - monetWidth / 2f, (float)Screen.height / 1.78f - monetHeight / 2f, monetWidth, zvezHeight), monety);
+				GUI.DrawTexture(new Rect(Screen.width / 1.3f - monetWidth / 2f, Screen.height / 1.78f - monetHeight / 2f, monetWidth, zvezHeight), monety);
 				GUI.skin = gUISkin2;
 				gUISkin2.label.fontSize = Screen.height / 17;
-				GUI.Label(new Rect((float)Screen.width / 1.43f - monetWidth / 2f, (float)Screen.height / 1.7f - monetHeight / 2f, monetWidth, zvezHeight), "+" + Mathf.Round(scoreRas / 100f * koafMonet));
+				GUI.Label(new Rect(Screen.width / 1.43f - monetWidth / 2f, Screen.height / 1.7f - monetHeight / 2f, monetWidth, zvezHeight), "+" + Mathf.Round(scoreRas / 100f * koafMonet));
 			}
 		}
 	}
