@@ -159,16 +159,16 @@ public class NewLelel : MonoBehaviour
 				// The factor 1000 makes Lerp reach 1 after 0.001 s of Time.time. Lerp clamps t, so
 				// the background grows from a quarter size to full size and then stays there.
 				GUI.DrawTexture(new Rect(Screen.width / 2 - Mathf.Lerp(fonWidth / 4f, fonWidth, 1000f * (Time.time - countTime)) / 2f, Screen.height / 2 - Mathf.Lerp(fonHeight / 4f, fonHeight, 1000f * (Time.time - countTime)) / 2f, Mathf.Lerp(fonWidth / 4f, fonWidth, 1000f * (Time.time - countTime)), Mathf.Lerp(fonHeight / 4f, fonHeight, 1000f * (Time.time - countTime))), backgroundBar);
-				GUISkin gUISkin = Resources.Load("NewLevelSkin") as GUISkin;
+				GUISkin skinLevel = Resources.Load("NewLevelSkin") as GUISkin;
 				// The skin asset is loaded again and changed every OnGUI call. Font size grows
 				// with the same clamped Lerp.
-				gUISkin.label.fontSize = Mathf.RoundToInt(Mathf.Lerp(0f, Screen.height / 10, 1000f * (Time.time - countTime)));
-				gUISkin.label.normal.textColor = new Color(0.2109375f, 0.06640625f, 0.06640625f);
-				GUI.skin = gUISkin;
+				skinLevel.label.fontSize = Mathf.RoundToInt(Mathf.Lerp(0f, Screen.height / 10, 1000f * (Time.time - countTime)));
+				skinLevel.label.normal.textColor = new Color(0.2109375f, 0.06640625f, 0.06640625f);
+				GUI.skin = skinLevel;
 				GUI.Label(new Rect(Screen.width / 2 - Mathf.Lerp(textWidth / 4f, textWidth, 1000f * (Time.time - countTime)) / 2f, Mathf.Lerp(Screen.height / 2, Screen.height / 3.5f, 1000f * (Time.time - countTime)) - Mathf.Lerp(textHeight / 4f, textHeight, 1000f * (Time.time - countTime)) / 2f, Mathf.Lerp(textWidth / 4f, textWidth, 1000f * (Time.time - countTime)), Mathf.Lerp(textHeight / 4f, textHeight, 1000f * (Time.time - countTime))), nameLevelSei + " Complete!");
-				gUISkin.label.fontSize = Screen.height / 15;
-				gUISkin.label.normal.textColor = Color.black;
-				GUI.skin = gUISkin;
+				skinLevel.label.fontSize = Screen.height / 15;
+				skinLevel.label.normal.textColor = Color.black;
+				GUI.skin = skinLevel;
 				// Records, results and buttons appear only once the background has reached full
 				// width, that is, after the animation ends.
 				if (Mathf.Lerp(fonWidth / 4f, fonWidth, 1000f * (Time.time - countTime)) >= fonWidth)
@@ -223,20 +223,20 @@ public class NewLelel : MonoBehaviour
 						ZagruzLevReklav(nameLavel, true);
 					}
 					GUI.skin = skin2;
-					float num = 0f;
+					float delitelShare = 0f;
 					// Wider screens (aspect ratio over 1.6) use a larger divisor, which moves the
 					// share button less far left of centre.
 					if (Screen.width / (float)Screen.height > 1.6f)
 					{
-						num = 3.1f;
+						delitelShare = 3.1f;
 					}
 					else
 					{
-						num = 2.8f;
+						delitelShare = 2.8f;
 					}
-					if (GUI.Button(new Rect(-Screen.width / num + Screen.width / 2f - shareWidth / 2f, Screen.height / 1.5f - shareWidth / 2f, shareWidth, shareWidth), string.Empty))
+					if (GUI.Button(new Rect(-Screen.width / delitelShare + Screen.width / 2f - shareWidth / 2f, Screen.height / 1.5f - shareWidth / 2f, shareWidth, shareWidth), string.Empty))
 					{
-						base.gameObject.GetComponent<RepostLevel>().ShareMe();
+						gameObject.GetComponent<RepostLevel>().ShareMe();
 					}
 					// Any star count other than 3 or 2, including 0, shows the one-star texture.
 					if (zvezda.gameObject.GetComponent<ZvezdaScript>().kolZvezd == 3f)
@@ -253,8 +253,8 @@ public class NewLelel : MonoBehaviour
 					}
 					// The coin icon uses zvezHeight as its height, not monetHeight.
 					GUI.DrawTexture(new Rect(Screen.width / 1.3f - monetWidth / 2f, Screen.height / 1.78f - monetHeight / 2f, monetWidth, zvezHeight), monety);
-					GUI.skin = gUISkin;
-					gUISkin.label.fontSize = Screen.height / 17;
+					GUI.skin = skinLevel;
+					skinLevel.label.fontSize = Screen.height / 17;
 					GUI.Label(new Rect(Screen.width / 1.43f - monetWidth / 2f, Screen.height / 1.7f - monetHeight / 2f, monetWidth, zvezHeight), "+" + Mathf.Round(scoreRas / 100f * koafMonet));
 				}
 			}
@@ -274,14 +274,14 @@ public class NewLelel : MonoBehaviour
 			}
 			prizVicZvuk = false;
 			GUI.DrawTexture(new Rect(Screen.width / 2 - Mathf.Lerp(fonWidth / 4f, fonWidth, 1000f * (Time.time - countTime)) / 2f, Screen.height / 2 - Mathf.Lerp(fonHeight / 4f, fonHeight, 1000f * (Time.time - countTime)) / 2f, Mathf.Lerp(fonWidth / 4f, fonWidth, 1000f * (Time.time - countTime)), Mathf.Lerp(fonHeight / 4f, fonHeight, 1000f * (Time.time - countTime))), backgroundBar);
-			GUISkin gUISkin2 = Resources.Load("NewLevelSkinRus") as GUISkin;
-			gUISkin2.label.fontSize = Mathf.RoundToInt(Mathf.Lerp(0f, Screen.height / 10, 1000f * (Time.time - countTime)));
-			gUISkin2.label.normal.textColor = new Color(0.2109375f, 0.06640625f, 0.06640625f);
-			GUI.skin = gUISkin2;
+			GUISkin skinLevel = Resources.Load("NewLevelSkinRus") as GUISkin;
+			skinLevel.label.fontSize = Mathf.RoundToInt(Mathf.Lerp(0f, Screen.height / 10, 1000f * (Time.time - countTime)));
+			skinLevel.label.normal.textColor = new Color(0.2109375f, 0.06640625f, 0.06640625f);
+			GUI.skin = skinLevel;
 			GUI.Label(new Rect(Screen.width / 2 - Mathf.Lerp(textWidth / 4f, textWidth, 1000f * (Time.time - countTime)) / 2f, Mathf.Lerp(Screen.height / 2, Screen.height / 3.5f, 1000f * (Time.time - countTime)) - Mathf.Lerp(textHeight / 4f, textHeight, 1000f * (Time.time - countTime)) / 2f, Mathf.Lerp(textWidth / 4f, textWidth, 1000f * (Time.time - countTime)), Mathf.Lerp(textHeight / 4f, textHeight, 1000f * (Time.time - countTime))), nameLevelRus + " Пройден!");
-			gUISkin2.label.fontSize = Screen.height / 15;
-			gUISkin2.label.normal.textColor = Color.black;
-			GUI.skin = gUISkin2;
+			skinLevel.label.fontSize = Screen.height / 15;
+			skinLevel.label.normal.textColor = Color.black;
+			GUI.skin = skinLevel;
 			if (Mathf.Lerp(fonWidth / 4f, fonWidth, 1000f * (Time.time - countTime)) >= fonWidth)
 			{
 				if (PlayerPrefs.GetInt("OpenLevel" + PlayerPrefs.GetInt("NumGlava")) <= PlayerPrefs.GetInt("NomLevel"))
@@ -326,18 +326,18 @@ public class NewLelel : MonoBehaviour
 					ZagruzLevReklav(nameLavel, true);
 				}
 				GUI.skin = skin2;
-				float num2 = 0f;
+				float delitelShare = 0f;
 				if (Screen.width / (float)Screen.height > 1.6f)
 				{
-					num2 = 3.1f;
+					delitelShare = 3.1f;
 				}
 				else
 				{
-					num2 = 2.8f;
+					delitelShare = 2.8f;
 				}
-				if (GUI.Button(new Rect(-Screen.width / num2 + Screen.width / 2f - shareWidth / 2f, Screen.height / 1.5f - shareWidth / 2f, shareWidth, shareWidth), string.Empty))
+				if (GUI.Button(new Rect(-Screen.width / delitelShare + Screen.width / 2f - shareWidth / 2f, Screen.height / 1.5f - shareWidth / 2f, shareWidth, shareWidth), string.Empty))
 				{
-					base.gameObject.GetComponent<RepostLevel>().ShareMe();
+					gameObject.GetComponent<RepostLevel>().ShareMe();
 				}
 				if (zvezda.gameObject.GetComponent<ZvezdaScript>().kolZvezd == 3f)
 				{
@@ -352,8 +352,8 @@ public class NewLelel : MonoBehaviour
 					GUI.DrawTexture(new Rect(Screen.width / 2 - zvezWidth / 2f, Screen.height / 1.8f - zvezHeight / 2f, zvezWidth, zvezHeight), zvezdOdin);
 				}
 				GUI.DrawTexture(new Rect(Screen.width / 1.3f - monetWidth / 2f, Screen.height / 1.78f - monetHeight / 2f, monetWidth, zvezHeight), monety);
-				GUI.skin = gUISkin2;
-				gUISkin2.label.fontSize = Screen.height / 17;
+				GUI.skin = skinLevel;
+				skinLevel.label.fontSize = Screen.height / 17;
 				GUI.Label(new Rect(Screen.width / 1.43f - monetWidth / 2f, Screen.height / 1.7f - monetHeight / 2f, monetWidth, zvezHeight), "+" + Mathf.Round(scoreRas / 100f * koafMonet));
 			}
 		}
@@ -385,7 +385,7 @@ public class NewLelel : MonoBehaviour
 			{
 				PlayerPrefs.SetInt("NomLevel", PlayerPrefs.GetInt("NomLevel") + 1);
 			}
-			base.gameObject.AddComponent<LoadLevel>().levelName = imaLev;
+			gameObject.AddComponent<LoadLevel>().levelName = imaLev;
 		}
 		else
 		{
@@ -394,7 +394,7 @@ public class NewLelel : MonoBehaviour
 			{
 				PlayerPrefs.SetInt("NomLevel", PlayerPrefs.GetInt("NomLevel") + 1);
 			}
-			base.gameObject.AddComponent<LoadLevel>().levelName = imaLev;
+			gameObject.AddComponent<LoadLevel>().levelName = imaLev;
 		}
 	}
 }
