@@ -37,7 +37,7 @@ public class PokupSpeedInven : MonoBehaviour {
                     speedPlayer.gameObject.GetComponent<Animator>().speed = 1;
                 }
             }
-                catch (MissingReferenceException e)
+                catch (MissingReferenceException)
             { }
         }
     }
