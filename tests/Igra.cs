@@ -30,7 +30,7 @@ static class Igra
     }
 
     /// <summary>Команда игрока; ошибка скрипта в журнале движка валит тест.</summary>
-    public static string K(string komanda)
+    public static string Komanda(string komanda)
     {
         string ekran = Pult.Vypolnit(komanda);
         Assert.DoesNotContain("log: error:", ekran);
@@ -41,9 +41,9 @@ static class Igra
     public static string Kniga(params (string, object)[] prefs)
     {
         Nachat(prefs);
-        K("click #0");
-        K("wait 1");
-        return K("tap KnigaOtkr");
+        Komanda("click #0");
+        Komanda("wait 1");
+        return Komanda("tap KnigaOtkr");
     }
 
     /// <summary>Уровень главы, как его открывает книга меню (глава и номер уже сохранены).</summary>
@@ -51,24 +51,24 @@ static class Igra
     {
         Nachat(prefs.Concat(new (string, object)[] { ("NumGlava", glava), ("NomLevel", nomer), ("MaxNumLevel", 20) }).ToArray());
         EngineHost.LoadScene("Stage" + glava + nomer);
-        return K("wait 0.5");
+        return Komanda("wait 0.5");
     }
 
     /// <summary>Жмет кнопку IMGUI по ее скину (у многих кнопок нет текста).</summary>
     public static string Nazhat(string skin)
     {
-        return K("click #" + EngineHost.Controls.ToList().FindIndex(c => c.Kind == "button" && c.Look == skin));
+        return Komanda("click #" + EngineHost.Controls.ToList().FindIndex(c => c.Kind == "button" && c.Look == skin));
     }
 
     /// <summary>Держит направление столько секунд (рыцарь проходит 2 единицы в секунду) и отпускает.</summary>
     public static string Idti(int x, int y, float sekund)
     {
-        return K("move " + x + " " + y) + K("wait " + (sekund - 0.5f).ToString(CultureInfo.InvariantCulture)) + K("move 0 0");
+        return Komanda("move " + x + " " + y) + Komanda("wait " + (sekund - 0.5f).ToString(CultureInfo.InvariantCulture)) + Komanda("move 0 0");
     }
 
-    public static GameObject O(string imya) { return GameObject.Find(imya); }
+    public static GameObject Obekt(string imya) { return GameObject.Find(imya); }
 
-    public static T C<T>(string imya) where T : class { return O(imya).GetComponent<T>(); }
+    public static T Komponent<T>(string imya) where T : class { return Obekt(imya).GetComponent<T>(); }
 
-    public static GameObject Rycar { get { return O(Sceny.Rycar); } }
+    public static GameObject Rycar { get { return Obekt(Sceny.Rycar); } }
 }

@@ -12,7 +12,7 @@ public class OshibkiTests
     public void ShopRefusesAtTheCaps()
     {
         Uroven(1, 4, ("KolvoMonet", 1000), ("KolvoFakelov", 99), ("LifePerson", 198));
-        K("tap Menu");
+        Komanda("tap Menu");
         Nazhat("FakelSkin");
         Nazhat("ZiznSkin");
         Assert.Equal((99, 198, 1000), (Rycar.GetComponent<LutScript>().kolFakelov, Rycar.GetComponent<HealthScript>().PlayerHp, PlayerPrefs.GetInt("KolvoMonet")));
@@ -23,12 +23,12 @@ public class OshibkiTests
     {
         Uroven(1, 4, ("KolvoFakelov", 1));
         Idti(-1, 0, 1.25f);
-        Assert.False(C<Image>("Podskazka").enabled);
-        K("tap KnopkaDveri");
-        Assert.False(C<KnopDver>("KnopkaDveri").ispolzovKnop);
+        Assert.False(Komponent<Image>("Podskazka").enabled);
+        Komanda("tap KnopkaDveri");
+        Assert.False(Komponent<KnopDver>("KnopkaDveri").ispolzovKnop);
         Idti(1, 0, 3.25f);
-        K("tap DerzhatelFakela");
-        Assert.Null(O("Plamya(Clone)"));
+        Komanda("tap DerzhatelFakela");
+        Assert.Null(Obekt("Plamya(Clone)"));
         Assert.Equal(1, PlayerPrefs.GetInt("KolvoFakelov"));
     }
 
@@ -36,12 +36,12 @@ public class OshibkiTests
     public void ACoinPackPaidAfterTheLevelIsRepeatedStillPays()
     {
         Uroven(1, 4, ("KolvoMonet", 0));
-        K("tap Menu");
-        K("click Repeat");
-        K("tap Menu");
-        K("click ADD MONEY");
+        Komanda("tap Menu");
+        Komanda("click Repeat");
+        Komanda("tap Menu");
+        Komanda("click ADD MONEY");
         StoreStandIn.Approve("monet_och_dorogo");
-        K("click +70000");
+        Komanda("click +70000");
         Assert.Equal(70000, PlayerPrefs.GetInt("KolvoMonet"));
     }
 
@@ -61,15 +61,15 @@ public class OshibkiTests
     {
         Uroven(1, 20, ("OpenLevel1", 20));
         Idti(1, 0, 3f);
-        K("wait 0.5");
+        Komanda("wait 0.5");
         Assert.Equal((1, 20), (PlayerPrefs.GetInt("OpenLevel2"), PlayerPrefs.GetInt("OpenLevel1")));
-        Assert.Contains("scene loaded: Menu", K("click Next"));
+        Assert.Contains("scene loaded: Menu", Komanda("click Next"));
 
         foreach (int yazyk in new[] { 0, 1 })
         {
             Uroven(1, 20, ("OpenLevel1", 20), ("OpenLevel2", 7), ("tipLanguage", yazyk));
             Idti(1, 0, 3f);
-            K("wait 0.5");
+            Komanda("wait 0.5");
             Assert.Equal((7, 20), (PlayerPrefs.GetInt("OpenLevel2"), PlayerPrefs.GetInt("OpenLevel1")));
         }
     }
@@ -80,19 +80,19 @@ public class OshibkiTests
         Kniga();
         StoreStandIn.Approve("dva_glava");
         StoreStandIn.Approve("tri_glava");
-        K("click Green");
-        K("click Buy");
-        K("click Arsenal");
-        K("click Buy");
+        Komanda("click Green");
+        Komanda("click Buy");
+        Komanda("click Arsenal");
+        Komanda("click Buy");
         foreach (int yazyk in new[] { 0, 1 })
         {
             PlayerPrefs.SetInt("tipLanguage", yazyk);
             PlayerPrefs.SetInt("OpenLevel2", 7);
             PlayerPrefs.SetInt("OpenLevel3", 0);
-            K("wait 0.1");
+            Komanda("wait 0.1");
             Assert.Equal((7, 1), (PlayerPrefs.GetInt("OpenLevel2"), PlayerPrefs.GetInt("OpenLevel3")));
         }
-        Assert.True(C<MenuScriptNewRus>("MenuScript").enabled);
+        Assert.True(Komponent<MenuScriptNewRus>("MenuScript").enabled);
     }
 
     [Fact]
@@ -102,10 +102,10 @@ public class OshibkiTests
         string konec = Idti(0, -1, 1.25f);
         Assert.Contains("\"Игра закончена\"", konec);
         Assert.Contains("\"Повторить\"", konec);
-        Assert.Contains("scene loaded: Menu", K("click Выйти в меню"));
+        Assert.Contains("scene loaded: Menu", Komanda("click Выйти в меню"));
 
         Uroven(1, 4, ("tipLanguage", 1));
-        string itog = Idti(1, 0, 3f) + K("wait 0.5");
+        string itog = Idti(1, 0, 3f) + Komanda("wait 0.5");
         Assert.Contains("\"Уровень 1-4 Пройден!\"", itog);
         Assert.Contains("\"Счет: ", itog);
         Assert.Contains("\"Далее\"", itog);
@@ -115,44 +115,44 @@ public class OshibkiTests
     public void TheBrightTorchLitAtGameOverThrowsNothing()
     {
         Uroven(1, 4, ("KolvoSvet", 1), ("LifePerson", 2));
-        K("tap Menu");
+        Komanda("tap Menu");
         Nazhat("InventarSkin");
         Nazhat("SvetSkin");
-        K("click Aplly");
-        K("click Back");
-        K("click Back");
-        K("click Continue");
+        Komanda("click Aplly");
+        Komanda("click Back");
+        Komanda("click Back");
+        Komanda("click Continue");
         Assert.Contains("\"Game Over\"", Idti(0, -1, 1.25f));
-        K("wait 2");
+        Komanda("wait 2");
     }
 
     [Fact]
     public void StarsAndTimerTextFollowTheTime()
     {
         Uroven(1, 4);
-        TimerScript taimer = C<TimerScript>("Taimer");
-        ZvezdaScript zvezdy = C<ZvezdaScript>("Zvezdy");
+        TimerScript taimer = Komponent<TimerScript>("Taimer");
+        ZvezdaScript zvezdy = Komponent<ZvezdaScript>("Zvezdy");
         taimer.timer = 60.5f;
-        K("wait 0.1");
+        Komanda("wait 0.1");
         Assert.Equal(2f, zvezdy.kolZvezd);
         taimer.timer = 125.4f;
-        K("wait 0.1");
+        Komanda("wait 0.1");
         Assert.Equal(1f, zvezdy.kolZvezd);
-        Assert.StartsWith("02:05:", C<Text>("Taimer").text);
+        Assert.StartsWith("02:05:", Komponent<Text>("Taimer").text);
     }
 
     [Fact]
     public void AShortDragIsNoSwipe_AStaleSwipeDoesNotReopenTheBookAfterMenu()
     {
         Kniga();
-        K("swipe left");
-        K("click MENU");
-        Assert.DoesNotContain("Preface", K("wait 1"));
-        K("tap KnigaOtkr");
-        K("click Preface");
+        Komanda("swipe left");
+        Komanda("click MENU");
+        Assert.DoesNotContain("Preface", Komanda("wait 1"));
+        Komanda("tap KnigaOtkr");
+        Komanda("click Preface");
         EngineHost.Drag(new Vector2(1000f, 500f), new Vector2(900f, 500f));
-        TouchTest panel = C<TouchTest>("Panel");
+        TouchTest panel = Komponent<TouchTest>("Panel");
         Assert.False(panel.prizZestVpered || panel.prizZestNazad);
-        Assert.DoesNotContain("Level 1-1", K("wait 0.1"));
+        Assert.DoesNotContain("Level 1-1", Komanda("wait 0.1"));
     }
 }

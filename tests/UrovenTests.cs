@@ -6,43 +6,43 @@ using UnityEngine.UI;
 using Xunit;
 using static Igra;
 
-/// <summary>Уровень: игровое меню, магазин, инвентарь, факел, дверь, обучение, финиш, огонь: J6 - J16, J18 - J22.</summary>
+/// <summary>Уровень: игровое меню, магазин, инвентарь, факел, дверь, обучение, финиш, огонь.</summary>
 public class UrovenTests
 {
     [Fact]
-    public void J06_PauseMenuStopsTime_OptionsSwitchLanguage_TogglesAndRepeatShowAnAd()
+    public void PauseMenuStopsTime_OptionsSwitchLanguage_TogglesAndRepeatShowAnAd()
     {
         Uroven(1, 4);
-        Assert.Contains("\"Continue\"", K("tap Menu"));
+        Assert.Contains("\"Continue\"", Komanda("tap Menu"));
         Assert.Equal(0f, Time.timeScale);
-        Assert.False(C<Canvas>("Interfeys").enabled);
-        K("click Continue");
+        Assert.False(Komponent<Canvas>("Interfeys").enabled);
+        Komanda("click Continue");
         Assert.Equal(1f, Time.timeScale);
-        K("tap Menu");
-        K("click Options");
-        K("click Control");
-        K("click Language");
-        K("click OK");
+        Komanda("tap Menu");
+        Komanda("click Options");
+        Komanda("click Control");
+        Komanda("click Language");
+        Komanda("click OK");
         Assert.Equal(1, PlayerPrefs.GetInt("tipLanguage"));
-        Assert.Equal(new Vector2(0f, 0f), C<RectTransform>("KnopkaDeistviya").anchorMin);
-        Assert.False(C<GameMenu>("Menu").enabled);
-        Assert.Contains("\"Продолжить\"", K("tap Menu"));
+        Assert.Equal(new Vector2(0f, 0f), Komponent<RectTransform>("KnopkaDeistviya").anchorMin);
+        Assert.False(Komponent<GameMenu>("Menu").enabled);
+        Assert.Contains("\"Продолжить\"", Komanda("tap Menu"));
         Nazhat("MuzikaEst");
-        Assert.True(C<AudioSource>("MuzykaUrovnya").mute);
+        Assert.True(Komponent<AudioSource>("MuzykaUrovnya").mute);
         Nazhat("ZvukEst");
         Assert.Equal(0, PlayerPrefs.GetInt("ZvukMenu"));
-        string povtor = K("click Повторить");
+        string povtor = Komanda("click Повторить");
         Assert.Contains("ad: interstitial YOUR_AD_UNIT_ID shown", povtor);
         Assert.Contains("scene loaded: Stage14", povtor);
-        K("tap Menu");
-        Assert.Contains("scene loaded: Menu", K("click Выйти в меню"));
+        Komanda("tap Menu");
+        Assert.Contains("scene loaded: Menu", Komanda("click Выйти в меню"));
     }
 
     [Fact]
-    public void J07_PauseShopSellsTorchBombHeart_NotWithoutCoins()
+    public void PauseShopSellsTorchBombHeart_NotWithoutCoins()
     {
         Uroven(1, 4, ("KolvoMonet", 650));
-        K("tap Menu");
+        Komanda("tap Menu");
         Nazhat("FakelSkin");
         Nazhat("BombaSkin");
         Nazhat("ZiznSkin");
@@ -56,172 +56,172 @@ public class UrovenTests
     }
 
     [Fact]
-    public void J08_InventoryBuysAndAppliesTheSpeedPotionFor20Seconds()
+    public void InventoryBuysAndAppliesTheSpeedPotionFor20Seconds()
     {
         Uroven(1, 4, ("KolvoMonet", 400));
-        K("tap Menu");
+        Komanda("tap Menu");
         Nazhat("InventarSkin");
         string panel = Nazhat("SpeedSkin");
         Assert.Contains("\"Speed Potion\"", panel);
         Assert.Contains("\"Quantity: 0\"", panel);
         Assert.Contains("\"-350\"", panel);
         Assert.Contains("\"x 400\"", panel);
-        Assert.Contains("\"Quantity: 1\"", K("click Buy"));
+        Assert.Contains("\"Quantity: 1\"", Komanda("click Buy"));
         Assert.Equal((1, 50), (PlayerPrefs.GetInt("KolvoSpeed"), PlayerPrefs.GetInt("KolvoMonet")));
-        K("click Aplly");
+        Komanda("click Aplly");
         Assert.Equal(0, PlayerPrefs.GetInt("KolvoSpeed"));
-        K("click Back");
-        K("click Back");
-        K("click Continue");
-        K("move 1 0");
+        Komanda("click Back");
+        Komanda("click Back");
+        Komanda("click Continue");
+        Komanda("move 1 0");
         Assert.Equal(1.5f, Rycar.GetComponent<CharController>().playerSpeed);
         Assert.Equal(1.5f, Rycar.GetComponent<AudioSource>().pitch);
         Assert.Equal(3f, Rycar.GetComponent<Rigidbody2D>().velocity.x, 3);
-        K("move 0 0");
-        K("wait 20");
+        Komanda("move 0 0");
+        Komanda("wait 20");
         Assert.Equal(1f, Rycar.GetComponent<CharController>().playerSpeed);
         Assert.Equal(1f, Rycar.GetComponent<AudioSource>().pitch);
     }
 
     [Fact]
-    public void J08_BrightTorchAndBothArmours_CoinButtonOpensTheCoinShop()
+    public void BrightTorchAndBothArmours_CoinButtonOpensTheCoinShop()
     {
         Uroven(1, 4, ("KolvoSvet", 1), ("KolvoTazBron", 1), ("KolvoOgonBron", 1));
-        K("tap Menu");
+        Komanda("tap Menu");
         Nazhat("InventarSkin");
         Nazhat("SvetSkin");
-        K("click Aplly");
-        K("click Back");
+        Komanda("click Aplly");
+        Komanda("click Back");
         Nazhat("TazBronaSkin");
-        K("click Aplly");
+        Komanda("click Aplly");
         Assert.Equal((16, 16, 10), (Rycar.GetComponent<HealthScript>().PlayerHp, Rycar.GetComponent<HealthScript>().hp, PlayerPrefs.GetInt("LifeTazBron")));
-        K("click Back");
+        Komanda("click Back");
         Nazhat("OgonBronaSkin");
-        K("click Aplly");
+        Komanda("click Aplly");
         Assert.Equal((6, 0, 10), (Rycar.GetComponent<HealthScript>().PlayerHp, PlayerPrefs.GetInt("LifeTazBron"), PlayerPrefs.GetInt("ProchnosOgonBron")));
-        Assert.Equal("3", C<Text>("Zizn").text);
-        K("click Back");
+        Assert.Equal("3", Komponent<Text>("Zizn").text);
+        Komanda("click Back");
         Assert.Contains("Buy for", Nazhat("Monet2Skin"));
-        K("click Back");
-        K("click Continue");
-        Assert.Equal(3.25f, O("SvetRycarya").GetComponent<Light>().range);
-        K("wait 30");
-        Assert.Equal(2.5f, O("SvetRycarya").GetComponent<Light>().range);
+        Komanda("click Back");
+        Komanda("click Continue");
+        Assert.Equal(3.25f, Obekt("SvetRycarya").GetComponent<Light>().range);
+        Komanda("wait 30");
+        Assert.Equal(2.5f, Obekt("SvetRycarya").GetComponent<Light>().range);
     }
 
     [Fact]
-    public void J09_CoinShopSharesOnceADay_AdGivesHundred_PacksOnlyWhenPaid()
+    public void CoinShopSharesOnceADay_AdGivesHundred_PacksOnlyWhenPaid()
     {
         Uroven(1, 4, ("KolvoMonet", 0));
-        K("tap Menu");
-        K("click ADD MONEY");
-        string podelilsya = K("click #0");
+        Komanda("tap Menu");
+        Komanda("click ADD MONEY");
+        string podelilsya = Komanda("click #0");
         Assert.Contains("saved file: ", podelilsya);
         Assert.Contains("device: startActivity intent action=android.intent.action.SEND", podelilsya);
         Assert.Equal((200, 1), (PlayerPrefs.GetInt("KolvoMonet"), PlayerPrefs.GetInt("countSoc")));
-        Assert.Contains("\"\\n\\n+150   \" [Pokup_Monet_Soc2]", K("click #0"));
+        Assert.Contains("\"\\n\\n+150   \" [Pokup_Monet_Soc2]", Komanda("click #0"));
         Assert.Equal(200, PlayerPrefs.GetInt("KolvoMonet"));
         Assert.Contains("ad: interstitial YOUR_AD_UNIT_ID shown", Nazhat("Pokup_Monet_Vid1"));
         Assert.Equal(300, PlayerPrefs.GetInt("KolvoMonet"));
-        Assert.Contains("store: purchase of monet_deshov not paid", K("click +5000"));
+        Assert.Contains("store: purchase of monet_deshov not paid", Komanda("click +5000"));
         Assert.Equal(300, PlayerPrefs.GetInt("KolvoMonet"));
         StoreStandIn.Approve("monet_norm");
-        K("click +15000");
+        Komanda("click +15000");
         Assert.Equal(15300, PlayerPrefs.GetInt("KolvoMonet"));
-        Assert.Contains("\"Continue\"", K("click Back"));
+        Assert.Contains("\"Continue\"", Komanda("click Back"));
 
         PlayerPrefs.SetString("SocData", "");
         WWW.failWith = "404 Not Found";
-        K("click ADD MONEY");
-        string neSkachalos = K("click #0");
+        Komanda("click ADD MONEY");
+        string neSkachalos = Komanda("click #0");
         Assert.DoesNotContain("saved file: ", neSkachalos);
         Assert.DoesNotContain("device: startActivity", neSkachalos);
     }
 
     [Fact]
-    public void J10_WallTorchLightsFromItsOpenSideAndSpendsOne()
+    public void WallTorchLightsFromItsOpenSideAndSpendsOne()
     {
         Uroven(1, 4, ("KolvoFakelov", 1));
-        K("tap DerzhatelFakela");
-        Assert.Null(O("Plamya(Clone)"));
+        Komanda("tap DerzhatelFakela");
+        Assert.Null(Obekt("Plamya(Clone)"));
         Idti(1, 0, 1.25f);
-        Assert.Contains("sound: ZvukFakela", K("tap DerzhatelFakela"));
-        Assert.NotNull(O("Plamya(Clone)"));
-        Assert.Equal(2.9f, C<Light>("SvetFakela(Clone)").range);
+        Assert.Contains("sound: ZvukFakela", Komanda("tap DerzhatelFakela"));
+        Assert.NotNull(Obekt("Plamya(Clone)"));
+        Assert.Equal(2.9f, Komponent<Light>("SvetFakela(Clone)").range);
         Assert.Equal((0, 0), (Rycar.GetComponent<LutScript>().kolFakelov, PlayerPrefs.GetInt("KolvoFakelov")));
     }
 
     [Fact]
-    public void J11_DoorButtonShowsItsHint_PressedSlidesInThenTheDoorOpensOnce()
+    public void DoorButtonShowsItsHint_PressedSlidesInThenTheDoorOpensOnce()
     {
         Uroven(1, 4);
-        Assert.False(C<Image>("Podskazka").enabled);
+        Assert.False(Komponent<Image>("Podskazka").enabled);
         Idti(-1, 0, 1.75f);
-        Assert.True(C<Image>("Podskazka").enabled);
-        Assert.Equal("Rychag", C<Image>("Podskazka").sprite.name);
-        K("tap KnopkaDveri");
-        K("wait 1");
-        Assert.Equal(-2.95f, O("KnopkaDveri").transform.position.x, 3);
-        Assert.InRange(O("ZvukDveri(Clone)").GetComponent<AudioSource>().volume, 0.5f, 0.8f);
-        K("wait 3");
-        Assert.Equal(2.5f, O("Dver").transform.position.y, 3);
-        Assert.Equal(0f, O("ZvukDveri(Clone)").GetComponent<AudioSource>().volume);
-        Assert.False(C<Image>("Podskazka").enabled);
-        K("tap KnopkaDveri");
-        K("wait 4");
-        Assert.Equal(2.5f, O("Dver").transform.position.y, 3);
+        Assert.True(Komponent<Image>("Podskazka").enabled);
+        Assert.Equal("Rychag", Komponent<Image>("Podskazka").sprite.name);
+        Komanda("tap KnopkaDveri");
+        Komanda("wait 1");
+        Assert.Equal(-2.95f, Obekt("KnopkaDveri").transform.position.x, 3);
+        Assert.InRange(Obekt("ZvukDveri(Clone)").GetComponent<AudioSource>().volume, 0.5f, 0.8f);
+        Komanda("wait 3");
+        Assert.Equal(2.5f, Obekt("Dver").transform.position.y, 3);
+        Assert.Equal(0f, Obekt("ZvukDveri(Clone)").GetComponent<AudioSource>().volume);
+        Assert.False(Komponent<Image>("Podskazka").enabled);
+        Komanda("tap KnopkaDveri");
+        Komanda("wait 4");
+        Assert.Equal(2.5f, Obekt("Dver").transform.position.y, 3);
     }
 
     [Fact]
-    public void J12_SpeedTutorialFreezesUntilTheArtifactIsTapped_DoorTutorialShowsInRange()
+    public void SpeedTutorialFreezesUntilTheArtifactIsTapped_DoorTutorialShowsInRange()
     {
         Assert.Contains("Speed Potion. ", Uroven(1, 1));
         Assert.Equal(0f, Time.timeScale);
-        Assert.False(C<GameMenu>("Menu").enabled);
-        Assert.False(C<BoxCollider2D>("Menu").enabled);
-        Assert.False(C<Image>("Vverh").enabled);
-        K("tap ZelyeSkorosti");
-        Assert.Null(O("ZelyeSkorosti"));
+        Assert.False(Komponent<GameMenu>("Menu").enabled);
+        Assert.False(Komponent<BoxCollider2D>("Menu").enabled);
+        Assert.False(Komponent<Image>("Vverh").enabled);
+        Komanda("tap ZelyeSkorosti");
+        Assert.Null(Obekt("ZelyeSkorosti"));
         Assert.Equal(1f, Time.timeScale);
-        Assert.True(C<Image>("Vverh").enabled);
+        Assert.True(Komponent<Image>("Vverh").enabled);
         Assert.Equal(1.5f, Rycar.GetComponent<CharController>().playerSpeed);
         Assert.Equal(0, PlayerPrefs.GetInt("KolvoSpeed"));
 
-        string dver = K("move -1 0") + K("wait 0.6667") + K("move 0 0");
+        string dver = Komanda("move -1 0") + Komanda("wait 0.6667") + Komanda("move 0 0");
         Assert.Contains("Click the button to open the door.", dver);
         Assert.Equal(0f, Time.timeScale);
-        string nazhal = K("tap KnopkaDveri");
+        string nazhal = Komanda("tap KnopkaDveri");
         Assert.DoesNotContain("Click the button", nazhal);
         Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]
-    public void J12_BrightTorchTutorialAndTheTutorialHolderThatGivesATorch()
+    public void BrightTorchTutorialAndTheTutorialHolderThatGivesATorch()
     {
         Assert.Contains("the Bright torch", Uroven(1, 2));
-        K("tap YarkiyFakel");
-        Assert.Equal(3.25f, O("SvetRycarya").GetComponent<Light>().range);
+        Komanda("tap YarkiyFakel");
+        Assert.Equal(3.25f, Obekt("SvetRycarya").GetComponent<Light>().range);
         Assert.Equal(1, Rycar.GetComponent<LutScript>().kolFakelov);
-        K("move 0 -1");
+        Komanda("move 0 -1");
         Idti(1, 0, 1f);
-        K("tap DerzhatelObucheniya");
-        Assert.Equal(3.2f, C<Light>("SvetFakela(Clone)").range);
+        Komanda("tap DerzhatelObucheniya");
+        Assert.Equal(3.2f, Komponent<Light>("SvetFakela(Clone)").range);
         Assert.Equal(0, PlayerPrefs.GetInt("KolvoFakelov"));
     }
 
     [Fact]
-    public void J12_ArmourTutorialClosesOnTap()
+    public void ArmourTutorialClosesOnTap()
     {
         Assert.Contains("Sturdy armor", Uroven(1, 3));
         Assert.Equal(0f, Time.timeScale);
-        Assert.DoesNotContain("Sturdy armor", K("tap Bronya"));
+        Assert.DoesNotContain("Sturdy armor", Komanda("tap Bronya"));
         Assert.Equal(1f, Time.timeScale);
     }
 
     /// <summary>Доходит до финиша и ждет, пока окно итогов вырастет.</summary>
     static string Finish()
     {
-        return Idti(1, 0, 3f) + K("wait 0.5");
+        return Idti(1, 0, 3f) + Komanda("wait 0.5");
     }
 
     /// <summary>Рыцарь уходит с финиша и входит снова (время почти стоит, шаг физики - раз в 10 с); второй вход не платит.</summary>
@@ -229,14 +229,14 @@ public class UrovenTests
     {
         int monety = PlayerPrefs.GetInt("KolvoMonet");
         Rycar.transform.position = new Vector3(0f, 0f, 0f);
-        K("wait 11");
+        Komanda("wait 11");
         Rycar.transform.position = new Vector3(6f, 0f, 0f);
-        K("wait 11");
+        Komanda("wait 11");
         Assert.Equal(monety, PlayerPrefs.GetInt("KolvoMonet"));
     }
 
     [Fact]
-    public void J13_FinishScoresPaysKeepsBestsOpensTheNextLevel_NextLoadsIt()
+    public void FinishScoresPaysKeepsBestsOpensTheNextLevel_NextLoadsIt()
     {
         Uroven(1, 4, ("OpenLevel1", 4), ("KolvoMonet", 10));
         string itog = Finish();
@@ -247,14 +247,14 @@ public class UrovenTests
         Assert.Single(itog.Split('\n'), l => l == "log: sound: ZvukPobedy");
         Assert.Equal(10 + (int)Mathf.Round(schet / 100f), PlayerPrefs.GetInt("KolvoMonet"));
         Assert.Equal((5, schet, 3), (PlayerPrefs.GetInt("OpenLevel1"), PlayerPrefs.GetInt("BestScore14"), PlayerPrefs.GetInt("BestZvezd14")));
-        Assert.Equal(C<TimerScript>("Taimer").timerVyvod.Substring(0, 5), PlayerPrefs.GetString("BestTimeStr14").Substring(0, 5));
+        Assert.Equal(Komponent<TimerScript>("Taimer").timerVyvod.Substring(0, 5), PlayerPrefs.GetString("BestTimeStr14").Substring(0, 5));
         VtoroyVkhod();
-        Assert.Contains("scene loaded: Stage15", K("click Next"));
+        Assert.Contains("scene loaded: Stage15", Komanda("click Next"));
         Assert.Equal(5, PlayerPrefs.GetInt("NomLevel"));
     }
 
     [Fact]
-    public void J14_FinalLevelShowsTheFinale_NextRollsTheCredits()
+    public void FinalLevelShowsTheFinale_NextRollsTheCredits()
     {
         Uroven(6, 10, ("OpenLevel6", 10));
         string itog = Finish();
@@ -264,7 +264,7 @@ public class UrovenTests
         Assert.Equal(11, PlayerPrefs.GetInt("OpenLevel6"));
         Assert.True(PlayerPrefs.GetInt("BestScore610") > 0);
         VtoroyVkhod();
-        Assert.Contains("scene loaded: Titles", K("click Next"));
+        Assert.Contains("scene loaded: Titles", Komanda("click Next"));
     }
 
     /// <summary>Шаг в огонь и обратно.</summary>
@@ -274,42 +274,42 @@ public class UrovenTests
     }
 
     [Fact]
-    public void J15_HazardHitsTakeHp_AtZeroGameOverStopsAllAndRepeatReloads()
+    public void HazardHitsTakeHp_AtZeroGameOverStopsAllAndRepeatReloads()
     {
         Uroven(1, 4);
         VOgon();
         Assert.Equal(4, Rycar.GetComponent<HealthScript>().PlayerHp);
-        Assert.Equal("2", C<Text>("Zizn").text);
+        Assert.Equal("2", Komponent<Text>("Zizn").text);
         VOgon();
         string konec = VOgon();
         Assert.Null(Rycar);
         Assert.Contains("\"Game Over\"", konec);
         Assert.Single(konec.Split('\n'), l => l == "log: sound: ZvukKoncaIgry");
         Assert.Equal(0f, Time.timeScale);
-        Assert.True(C<AudioSource>("MuzykaUrovnya").mute);
-        Assert.False(C<GameMenu>("Menu").enabled || C<GameMenuRus>("Menu").enabled);
-        string povtor = K("click Repeat");
+        Assert.True(Komponent<AudioSource>("MuzykaUrovnya").mute);
+        Assert.False(Komponent<GameMenu>("Menu").enabled || Komponent<GameMenuRus>("Menu").enabled);
+        string povtor = Komanda("click Repeat");
         Assert.Contains("ad: interstitial YOUR_AD_UNIT_ID shown", povtor);
         Assert.Contains("scene loaded: Stage14", povtor);
     }
 
     [Fact]
-    public void J16_FireLightFollowsItsScale_FireproofArmourHalvesFireDamage()
+    public void FireLightFollowsItsScale_FireproofArmourHalvesFireDamage()
     {
         Uroven(1, 4, ("ProchnosOgonBron", 3));
-        Assert.Equal(5.7f, C<Light>("SvetOgnya").intensity, 3);
-        Assert.Equal(-2.89f, O("Ogon").transform.position.y, 3);
-        O("Ogon").transform.localScale = new Vector3(0.7f, 0.7f, 1f);
-        K("wait 0.1");
-        Assert.Equal(7.98f, C<Light>("SvetOgnya").intensity, 3);
-        Assert.Equal(-2.99f, O("Ogon").transform.position.y, 3);
+        Assert.Equal(5.7f, Komponent<Light>("SvetOgnya").intensity, 3);
+        Assert.Equal(-2.89f, Obekt("Ogon").transform.position.y, 3);
+        Obekt("Ogon").transform.localScale = new Vector3(0.7f, 0.7f, 1f);
+        Komanda("wait 0.1");
+        Assert.Equal(7.98f, Komponent<Light>("SvetOgnya").intensity, 3);
+        Assert.Equal(-2.99f, Obekt("Ogon").transform.position.y, 3);
         VOgon();
         Assert.Equal(5, Rycar.GetComponent<HealthScript>().PlayerHp);
         Assert.Equal(2, PlayerPrefs.GetInt("ProchnosOgonBron"));
     }
 
     [Fact]
-    public void J18_ShareSavesTheScreenAsPngAndSendsItWithTheRussianBlurb()
+    public void ShareSavesTheScreenAsPngAndSendsItWithTheRussianBlurb()
     {
         Uroven(1, 4, ("tipLanguage", 1));
         Finish();
@@ -323,52 +323,52 @@ public class UrovenTests
     }
 
     [Fact]
-    public void J19_AnAdIsRequestedAtTheStart_AndAFreshOneAfterAWatchedOne()
+    public void AnAdIsRequestedAtTheStart_AndAFreshOneAfterAWatchedOne()
     {
         Uroven(1, 4);
-        AdModInic reklama = C<AdModInic>("Scripts");
+        AdModInic reklama = Komponent<AdModInic>("Scripts");
         Assert.True(reklama.ad.IsLoaded());
         GoogleMobileAds.Api.InterstitialAd pervaya = reklama.ad;
-        K("tap Menu");
-        K("click ADD MONEY");
+        Komanda("tap Menu");
+        Komanda("click ADD MONEY");
         Nazhat("Pokup_Monet_Vid1");
         Assert.NotSame(pervaya, reklama.ad);
         Assert.True(reklama.ad.IsLoaded());
     }
 
     [Fact]
-    public void J20_ButtonsTakeSizeAnchorsPlaceAndSpriteFromTheSettings()
+    public void ButtonsTakeSizeAnchorsPlaceAndSpriteFromTheSettings()
     {
         Uroven(1, 4, ("TipKnopok", 0), ("SizeButton", "Small"));
-        RectTransform deistvie = C<RectTransform>("KnopkaDeistviya");
+        RectTransform deistvie = Komponent<RectTransform>("KnopkaDeistviya");
         Assert.Equal(new Vector2(65f, 55f), deistvie.sizeDelta);
         Assert.Equal(new Vector2(0f, 0f), deistvie.anchorMax);
         Assert.Equal(new Vector2(45f, 38f), deistvie.anchoredPosition);
-        Assert.Equal("KnopkaDeistviyaSleva", C<Image>("KnopkaDeistviya").overrideSprite.name);
-        Assert.Equal(new Vector2(65f, 55f), C<RectTransform>("KnopkaPauzy").sizeDelta);
-        Assert.Equal(new Vector2(1f, 0f), C<RectTransform>("KnopkaPauzy").anchorMin);
+        Assert.Equal("KnopkaDeistviyaSleva", Komponent<Image>("KnopkaDeistviya").overrideSprite.name);
+        Assert.Equal(new Vector2(65f, 55f), Komponent<RectTransform>("KnopkaPauzy").sizeDelta);
+        Assert.Equal(new Vector2(1f, 0f), Komponent<RectTransform>("KnopkaPauzy").anchorMin);
         Assert.Equal(0, new[] { 0, 1, 2, 3 }.Sum(i => PlayerPrefs.GetInt("IzmenKnop" + i)));
     }
 
     [Fact]
-    public void J21_HeldDirectionMovesTheKnight_KeyboardAxesTheTestPlayer()
+    public void HeldDirectionMovesTheKnight_KeyboardAxesTheTestPlayer()
     {
         Uroven(1, 4);
-        K("move 1 0");
+        Komanda("move 1 0");
         Assert.Equal(new Vector2(2f, 0f), Rycar.GetComponent<Rigidbody2D>().velocity);
-        Assert.Equal(new Vector2(50f, 0f), C<Rigidbody2D>("TestovyIgrok").velocity);
+        Assert.Equal(new Vector2(50f, 0f), Komponent<Rigidbody2D>("TestovyIgrok").velocity);
         Assert.InRange(Rycar.transform.position.x, 0.9f, 1.1f);
-        K("move 0 0");
+        Komanda("move 0 0");
         Assert.Equal(new Vector2(0f, 0f), Rycar.GetComponent<Rigidbody2D>().velocity);
     }
 
     [Fact]
-    public void J22_StockAndHealthComeBackFromTheirKeys()
+    public void StockAndHealthComeBackFromTheirKeys()
     {
         Uroven(1, 4, ("KolvoFakelov", 2), ("KolvoSpeed", 3), ("KolvoSvet", 4), ("KolvoBomb", 5), ("KolvoMonet", 6), ("KolvoTazBron", 7), ("KolvoOgonBron", 8), ("LifePerson", 9));
         LutScript lut = Rycar.GetComponent<LutScript>();
         Assert.Equal((2, 3, 4, 5, 6, 7, 8), (lut.kolFakelov, lut.kolSpeed, lut.kolSvet, lut.kolBomb, lut.kolMonet, lut.kolTazBron, lut.kolOgonBron));
         Assert.Equal((9, 9), (Rycar.GetComponent<HealthScript>().PlayerHp, Rycar.GetComponent<HealthScript>().hp));
-        Assert.Equal("4", C<Text>("Zizn").text);
+        Assert.Equal("4", Komponent<Text>("Zizn").text);
     }
 }
