@@ -434,10 +434,10 @@ public class GameMenu : MonoBehaviour {
 			GUI.skin = skin1;
 			GUI.Label (new Rect(Screen.width / 2-2*buttonOptWidth/2, Screen.height/12-buttonOptHeight/2, buttonOptWidth*2, buttonOptHeight*1.3f),"Options");
 			
-			GUISkin skin2 = Resources.Load("GameMenuSkin") as GUISkin;
-			skin2.button.fontSize  = Screen.height/15;
-			skin2.button.alignment = TextAnchor.MiddleLeft;
-			GUI.skin = skin2;
+			GUISkin skin = Resources.Load("GameMenuSkin") as GUISkin;
+			skin.button.fontSize  = Screen.height/15;
+			skin.button.alignment = TextAnchor.MiddleLeft;
+			GUI.skin = skin;
 
 			if(countSize == 0)
 			{
@@ -499,8 +499,8 @@ public class GameMenu : MonoBehaviour {
 					countYazik = countYazik+1;
 				}
 			}
-			skin2.button.alignment = TextAnchor.MiddleCenter;
-			GUI.skin = skin2;
+			skin.button.alignment = TextAnchor.MiddleCenter;
+			GUI.skin = skin;
 			// The OK and Cancel centres sit 0.7×buttonOKWidth left and right of the middle, which
 			// leaves a gap of 0.4×buttonOKWidth between them.
 			if (GUI.Button (new Rect(Screen.width / 2-(buttonOKWidth/2+0.7f*buttonOKWidth), 3.65f*Screen.height/4-buttonOKHeight/2, buttonOKWidth, buttonOKHeight), "OK"))

@@ -96,9 +96,9 @@ public class MenuKniga : MonoBehaviour {
 	/// After 0.3125 s, switches from the transition bool to the final state. It only marks the book
 	/// as open if options were not opened in the meantime.
 	/// </summary>
-	private IEnumerator zaderOtkrat (string Type){
+	private IEnumerator zaderOtkrat (string imaBool){
 		yield return new WaitForSeconds(0.3125f);
-		gameObject.GetComponent<Animator>().SetBool(Type, true);
+		gameObject.GetComponent<Animator>().SetBool(imaBool, true);
 		gameObject.GetComponent<Animator>().SetBool("OtkratPriz", false);
 		if(!butOption.GetComponent<OptionMenu>().prizOption &&!butOption.GetComponent<OptionMenuRus>().prizOption){
 			
@@ -106,9 +106,9 @@ public class MenuKniga : MonoBehaviour {
 		}
 		
 	}
-	private IEnumerator zaderZakrat (string Type){
+	private IEnumerator zaderZakrat (string imaBool){
 		yield return new WaitForSeconds(0.385f);
-		gameObject.GetComponent<Animator>().SetBool(Type, true);
+		gameObject.GetComponent<Animator>().SetBool(imaBool, true);
 		gameObject.GetComponent<Animator>().SetBool("ZakratPriz", false);
 		prizPalecOtkrat = true;
 		panelScript2.GetComponent<TouchTest>().prizZestVpered = false;

@@ -550,20 +550,20 @@ public class MenuScriptNewRus : MonoBehaviour
 
                     //Кнопка вперед
 
-                    int magMaxLevel;
+                    int maxLevelOpen;
                     // Chapter 6 normally pages up to level 10. When OpenLevel6 is exactly 11, one
                     // more spread (countLevel 12) is allowed, and it shows the closing story
                     // instead of levels.
                     if (PlayerPrefs.GetInt("NumGlava") == 6 && PlayerPrefs.GetInt("OpenLevel6") == 11)
-                        magMaxLevel = 12;
+                        maxLevelOpen = 12;
                     else if (PlayerPrefs.GetInt("NumGlava") == 6)
-                        magMaxLevel = 10;
+                        maxLevelOpen = 10;
                     else
-                        magMaxLevel = maxLevel;
+                        maxLevelOpen = maxLevel;
 
-                    // Forward is shown while another spread fits. With magMaxLevel 20, the last
+                    // Forward is shown while another spread fits. With maxLevelOpen 20, the last
                     // spread holds levels 19 and 20 (countLevel 20).
-                    if (countLevel <= magMaxLevel - 2)
+                    if (countLevel <= maxLevelOpen - 2)
                     {
                         GUI.skin = skin2; //Кнопка вправо
                         if (GUI.Button(new Rect(Screen.width / 1.085f - knopkaWidth / 2, 4.84f * Screen.height / 10 - knopkaHeight / 2, knopkaWidth, knopkaHeight), "") || panelScript.GetComponent<TouchTest>().prizZestVpered == true)

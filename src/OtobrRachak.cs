@@ -39,21 +39,21 @@ public class OtobrRachak : MonoBehaviour
                         {
                             if (Mathf.Abs(transform.position.y - playerRachak.transform.position.y) < 0.6f && !gameObject.GetComponent<KnopDver>().ispolzovKnop)
                             {
-                                buttFakelOn();
+                                buttRachakOn();
                             }
                             else
                             {
-                                buttFakelOf();
+                                buttRachakOf();
                             }
                         }
                         else
                         {
-                            buttFakelOf();
+                            buttRachakOf();
                         }
                     }
                     else
                     {
-                        buttFakelOf();
+                        buttRachakOf();
                     }
                 }
                 else if (gameObject.GetComponent<KnopDver>().raspolKnop == 1)
@@ -64,21 +64,21 @@ public class OtobrRachak : MonoBehaviour
                         {
                             if (Mathf.Abs(transform.position.x - playerRachak.transform.position.x) < 0.6f && !gameObject.GetComponent<KnopDver>().ispolzovKnop)
                             {
-                                buttFakelOn();
+                                buttRachakOn();
                             }
                             else
                             {
-                                buttFakelOf();
+                                buttRachakOf();
                             }
                         }
                         else
                         {
-                            buttFakelOf();
+                            buttRachakOf();
                         }
                     }
                     else
                     {
-                        buttFakelOf();
+                        buttRachakOf();
                     }
                 }
                 else if (gameObject.GetComponent<KnopDver>().raspolKnop == 2)
@@ -89,21 +89,21 @@ public class OtobrRachak : MonoBehaviour
                         {
                             if (Mathf.Abs(transform.position.y - playerRachak.transform.position.y) < 0.6f && !gameObject.GetComponent<KnopDver>().ispolzovKnop)
                             {
-                                buttFakelOn();
+                                buttRachakOn();
                             }
                             else
                             {
-                                buttFakelOf();
+                                buttRachakOf();
                             }
                         }
                         else
                         {
-                            buttFakelOf();
+                            buttRachakOf();
                         }
                     }
                     else
                     {
-                        buttFakelOf();
+                        buttRachakOf();
                     }
                 }
                 else if (gameObject.GetComponent<KnopDver>().raspolKnop == 3)
@@ -114,21 +114,21 @@ public class OtobrRachak : MonoBehaviour
                         {
                             if (Mathf.Abs(transform.position.x - playerRachak.transform.position.x) < 0.6f && !gameObject.GetComponent<KnopDver>().ispolzovKnop)
                             {
-                                buttFakelOn();
+                                buttRachakOn();
                             }
                             else
                             {
-                                buttFakelOf();
+                                buttRachakOf();
                             }
                         }
                         else
                         {
-                            buttFakelOf();
+                            buttRachakOf();
                         }
                     }
                     else
                     {
-                        buttFakelOf();
+                        buttRachakOf();
                     }
                 }
             }
@@ -150,21 +150,21 @@ public class OtobrRachak : MonoBehaviour
                         {
                             if (Mathf.Abs(transform.position.y - playerRachak.transform.position.y) < 0.6f && !gameObject.GetComponent<KnopDver>().ispolzovKnop)
                             {
-                                buttFakelOn2();
+                                buttRachakOn2();
                             }
                             else
                             {
-                                buttFakelOf2();
+                                buttRachakOf2();
                             }
                         }
                         else
                         {
-                            buttFakelOf2();
+                            buttRachakOf2();
                         }
                     }
                     else
                     {
-                        buttFakelOf2();
+                        buttRachakOf2();
                     }
                 }
                 else if (gameObject.GetComponent<KnopDver>().raspolKnop == 1)
@@ -175,21 +175,21 @@ public class OtobrRachak : MonoBehaviour
                         {
                             if (Mathf.Abs(transform.position.x - playerRachak.transform.position.x) < 0.6f && !gameObject.GetComponent<KnopDver>().ispolzovKnop)
                             {
-                                buttFakelOn2();
+                                buttRachakOn2();
                             }
                             else
                             {
-                                buttFakelOf2();
+                                buttRachakOf2();
                             }
                         }
                         else
                         {
-                            buttFakelOf2();
+                            buttRachakOf2();
                         }
                     }
                     else
                     {
-                        buttFakelOf2();
+                        buttRachakOf2();
                     }
                 }
                 else if (gameObject.GetComponent<KnopDver>().raspolKnop == 2)
@@ -200,21 +200,21 @@ public class OtobrRachak : MonoBehaviour
                         {
                             if (Mathf.Abs(transform.position.y - playerRachak.transform.position.y) < 0.6f && !gameObject.GetComponent<KnopDver>().ispolzovKnop)
                             {
-                                buttFakelOn2();
+                                buttRachakOn2();
                             }
                             else
                             {
-                                buttFakelOf2();
+                                buttRachakOf2();
                             }
                         }
                         else
                         {
-                            buttFakelOf2();
+                            buttRachakOf2();
                         }
                     }
                     else
                     {
-                        buttFakelOf2();
+                        buttRachakOf2();
                     }
                 }
                 else if (gameObject.GetComponent<KnopDver>().raspolKnop == 3)
@@ -225,21 +225,21 @@ public class OtobrRachak : MonoBehaviour
                         {
                             if (Mathf.Abs(transform.position.x - playerRachak.transform.position.x) < 0.6f && !gameObject.GetComponent<KnopDver>().ispolzovKnop)
                             {
-                                buttFakelOn2();
+                                buttRachakOn2();
                             }
                             else
                             {
-                                buttFakelOf2();
+                                buttRachakOf2();
                             }
                         }
                         else
                         {
-                            buttFakelOf2();
+                            buttRachakOf2();
                         }
                     }
                     else
                     {
-                        buttFakelOf2();
+                        buttRachakOf2();
                     }
                 }
             }
@@ -255,14 +255,14 @@ public class OtobrRachak : MonoBehaviour
         /// Shared icon: the sprite is set every time it is shown, because other scripts may place
         /// their own sprite on the same Image.
         /// </summary>
-        private void buttFakelOn()
+        private void buttRachakOn()
         {
             buttOtobrLut.GetComponent<Image>().sprite = imageRachak;
             buttOtobrLut.gameObject.GetComponent<Image>().enabled = true;
             prizOff = true;
         }
 
-        private void buttFakelOf()
+        private void buttRachakOf()
         {
             // Hides only if this object showed it, so out-of-range buttons do not hide an icon
             // another object is showing this frame.
@@ -273,7 +273,7 @@ public class OtobrRachak : MonoBehaviour
             }
         }
 
-    private void buttFakelOn2()
+    private void buttRachakOn2()
     {
         // The tutorial hint is forced only until the first time the player leaves range.
         if (!prizKonezPokazRachag)
@@ -285,7 +285,7 @@ public class OtobrRachak : MonoBehaviour
         prizOff = true;
     }
 
-    private void buttFakelOf2()
+    private void buttRachakOf2()
     {
         if (prizOff)
         {

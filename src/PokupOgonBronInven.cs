@@ -19,7 +19,7 @@ public class PokupOgonBronInven : MonoBehaviour {
     {
         if (invenOgonBron)
         {
-            tazOgonZakyp();
+            ogonBronZakyp();
         }
 
         if (ispolOgonBron)
@@ -29,7 +29,7 @@ public class PokupOgonBronInven : MonoBehaviour {
         }
      }
 
-    private void tazOgonZakyp()
+    private void ogonBronZakyp()
     {
         if (ogonBronPlayer.gameObject.GetComponent<LutScript>().kolMonet >= cenaOgonBron && ogonBronPlayer.gameObject.GetComponent<LutScript>().kolOgonBron < 99)
         {

@@ -15,7 +15,7 @@ public class TitlesEnd : MonoBehaviour {
     /// <summary>
     /// Seconds still shown after the credits stop, counted in scaled time.
     /// </summary>
-    private float zaderTime1 = 5;//Сколько времени после того как показались титры, ещё идет картинка
+    private float zaderTime = 5;//Сколько времени после того как показались титры, ещё идет картинка
     void Start () {
 		// Restores normal time, since the finale left timeScale at 0.002 and the menu jumps set 0.
 		Time.timeScale = 1;
@@ -40,8 +40,8 @@ public class TitlesEnd : MonoBehaviour {
             MuzukaGameEnd.mute = false;
         }
         if (prizEnd == true){
-			if (zaderTime1 > 0) {
-                zaderTime1 -= Time.deltaTime;
+			if (zaderTime > 0) {
+                zaderTime -= Time.deltaTime;
             }else{
 				// timeScale is set to 0 before loading the menu, matching SkipTitles.
 				Time.timeScale = 0;
