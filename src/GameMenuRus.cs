@@ -250,7 +250,7 @@ public class GameMenuRus : MonoBehaviour {
 			GUI.skin =skin;
 			// The colour is written into the shared skin asset loaded from Resources, so it
 			// persists for every other user of MenuSkinRus.
-			skin.label.normal.textColor = new Color(0.953125f, 0.66796875f, 0.3046875f);
+			skin.label.normal.textColor = new Color(244f / 256f, 171f / 256f, 78f / 256f);
 			GUI.Label(new Rect(Screen.width/2-(buttonWidth*2)/2, Screen.height/10-(buttonHeight)/2, buttonWidth*2, buttonHeight ), nomerLevela);
 			
 			

@@ -163,7 +163,7 @@ public class NewLelel : MonoBehaviour
 				// The skin asset is loaded again and changed every OnGUI call. Font size grows
 				// with the same clamped Lerp.
 				skinLevel.label.fontSize = Mathf.RoundToInt(Mathf.Lerp(0f, Screen.height / 10, 1000f * (Time.time - countTime)));
-				skinLevel.label.normal.textColor = new Color(0.2109375f, 0.06640625f, 0.06640625f);
+				skinLevel.label.normal.textColor = new Color(54f / 256f, 17f / 256f, 17f / 256f);
 				GUI.skin = skinLevel;
 				GUI.Label(new Rect(Screen.width / 2 - Mathf.Lerp(textWidth / 4f, textWidth, 1000f * (Time.time - countTime)) / 2f, Mathf.Lerp(Screen.height / 2, Screen.height / 3.5f, 1000f * (Time.time - countTime)) - Mathf.Lerp(textHeight / 4f, textHeight, 1000f * (Time.time - countTime)) / 2f, Mathf.Lerp(textWidth / 4f, textWidth, 1000f * (Time.time - countTime)), Mathf.Lerp(textHeight / 4f, textHeight, 1000f * (Time.time - countTime))), nameLevelSei + " Complete!");
 				skinLevel.label.fontSize = Screen.height / 15;
@@ -276,7 +276,7 @@ public class NewLelel : MonoBehaviour
 			GUI.DrawTexture(new Rect(Screen.width / 2 - Mathf.Lerp(fonWidth / 4f, fonWidth, 1000f * (Time.time - countTime)) / 2f, Screen.height / 2 - Mathf.Lerp(fonHeight / 4f, fonHeight, 1000f * (Time.time - countTime)) / 2f, Mathf.Lerp(fonWidth / 4f, fonWidth, 1000f * (Time.time - countTime)), Mathf.Lerp(fonHeight / 4f, fonHeight, 1000f * (Time.time - countTime))), backgroundBar);
 			GUISkin skinLevel = Resources.Load("NewLevelSkinRus") as GUISkin;
 			skinLevel.label.fontSize = Mathf.RoundToInt(Mathf.Lerp(0f, Screen.height / 10, 1000f * (Time.time - countTime)));
-			skinLevel.label.normal.textColor = new Color(0.2109375f, 0.06640625f, 0.06640625f);
+			skinLevel.label.normal.textColor = new Color(54f / 256f, 17f / 256f, 17f / 256f);
 			GUI.skin = skinLevel;
 			GUI.Label(new Rect(Screen.width / 2 - Mathf.Lerp(textWidth / 4f, textWidth, 1000f * (Time.time - countTime)) / 2f, Mathf.Lerp(Screen.height / 2, Screen.height / 3.5f, 1000f * (Time.time - countTime)) - Mathf.Lerp(textHeight / 4f, textHeight, 1000f * (Time.time - countTime)) / 2f, Mathf.Lerp(textWidth / 4f, textWidth, 1000f * (Time.time - countTime)), Mathf.Lerp(textHeight / 4f, textHeight, 1000f * (Time.time - countTime))), nameLevelRus + " Пройден!");
 			skinLevel.label.fontSize = Screen.height / 15;
