@@ -136,8 +136,7 @@ public class PokupMonetMenu : MonoBehaviour {
                             {
                                 gameObject.GetComponent<MonetSocSet>().ShareMe();
                                 MonetZakup(socMonet);
-                                string data = DateTime.Today.ToString("d");
-                                PlayerPrefs.SetString("SocData", data);
+                                PlayerPrefs.SetString("SocData", DateTime.Today.ToString("d"));
                                 if (countSocial < 4) { countSocial++; }
                                 PlayerPrefs.SetInt("countSoc", countSocial);
                             }
@@ -251,8 +250,7 @@ public class PokupMonetMenu : MonoBehaviour {
                         {
                             gameObject.GetComponent<MonetSocSet>().ShareMe();
                             MonetZakup(socMonet);
-                            string data = DateTime.Today.ToString("d");
-                            PlayerPrefs.SetString("SocData", data);
+                            PlayerPrefs.SetString("SocData", DateTime.Today.ToString("d"));
                             if (countSocial < 4) { countSocial++; }
                             PlayerPrefs.SetInt("countSoc", countSocial);
                         }
